@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to PrefabsFromSlots.
+/// </summary>
+public class PrefabsFromFolder : PrefabsFromSlots
+{
+}
