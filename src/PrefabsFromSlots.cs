@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The base of the prefab holders.
+/// </summary>
+public class PrefabsFromSlots : MonoBehaviour
+{
+}

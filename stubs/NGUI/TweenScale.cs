@@ -1,0 +1,14 @@
+// Replacement for NGUI 2.x written for this project: stands in for NGUI's TweenScale, which tweens the
+// local scale of its object.
+using UnityEngine;
+
+public class TweenScale : UITweener
+{
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		transform.localScale = Vector3.Lerp(from, to, factor);
+	}
+}
