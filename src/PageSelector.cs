@@ -20,6 +20,7 @@ public class PageSelector : MonoBehaviour {
 		// Zero means no page and is ignored; a repeated page number is also ignored.
 		if (currentPage == pg || pg == 0)
 			return;
+		currentPage = pg;
 		
 		pageButtons[pg-1].isChecked = true;
 

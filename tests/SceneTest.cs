@@ -43,3 +43,23 @@ public abstract class SceneTest : IDisposable
 
 	protected static void Click(GameObject go) { go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver); }
 }
+
+/// <summary>Records the notifications the game posts, by the names it was registered for.</summary>
+public class NotificationRecorder : MonoBehaviour
+{
+	public readonly System.Collections.Generic.List<Notification> received = new System.Collections.Generic.List<Notification>();
+
+	public static NotificationRecorder Listen(params string[] names)
+	{
+		var recorder = new GameObject("recorder").AddComponent<NotificationRecorder>();
+		foreach (var name in names) NotificationCenter.DefaultCenter.AddObserver(recorder, name);
+		return recorder;
+	}
+
+	public System.Collections.Generic.List<string> Names => received.ConvertAll(n => n.name);
+
+	void UpdatePlayerStats(Notification n) => received.Add(n);
+	void ShowRespinCounter(Notification n) => received.Add(n);
+	void OnHideBetControls(Notification n) => received.Add(n);
+	void OnShowBetControls(Notification n) => received.Add(n);
+}
