@@ -102,7 +102,7 @@ namespace UnityEngine
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(t.GetGenericArguments()[0]);
 			if (t.IsGenericType || t.IsAbstract || t.IsInterface || typeof(Delegate).IsAssignableFrom(t)) return false;
 			if (t.Namespace == "UnityEngine" && t.IsValueType) return true;
-			return t.IsSerializable && (t.IsValueType || t.GetConstructor(Type.EmptyTypes) != null);
+			return (t.Attributes & TypeAttributes.Serializable) != 0 && (t.IsValueType || t.GetConstructor(Type.EmptyTypes) != null);
 		}
 
 		static void CopyFields(object from, object to, Dictionary<Object, Object> map, int depth = 0)
