@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: built-in components and assets that keep state only (nothing is
-// rendered or simulated): particle systems, legacy animations, cameras, colliders, textures, text assets.
+// rendered or simulated): particle systems, legacy animations, audio clips, cameras, colliders, textures, text assets.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -51,6 +51,11 @@ namespace UnityEngine
 		/// <summary>Stand-in: the host sets the length a real clip takes from its curves.</summary>
 		public float length = 1f;
 		public WrapMode wrapMode = WrapMode.Once;
+	}
+
+	/// <summary>A sound asset; it keeps its name only.</summary>
+	public class AudioClip : Object
+	{
 	}
 
 	public class AnimationState

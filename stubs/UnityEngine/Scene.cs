@@ -385,9 +385,10 @@ namespace UnityEngine
 			{
 				if (go.activeInHierarchy) Deactivate(go);
 				CallOnDestroy(go);
-				MarkDestroyed(go);
+				// Removed before it is marked: a destroyed object no longer equals itself.
 				Transform parent = go.transform.m_Parent;
 				if (parent != null) parent.children.Remove(go.transform);
+				MarkDestroyed(go);
 			}
 			else if (obj is Transform)
 			{
@@ -400,8 +401,8 @@ namespace UnityEngine
 					if (b.onEnableCalled) DisableBehaviour(b);
 					if (b.awoken) Message(b, "OnDestroy");
 				}
-				MarkDestroyed(c);
 				c.gameObject.components.Remove(c);
+				MarkDestroyed(c);
 			}
 			else
 			{
