@@ -356,6 +356,8 @@ namespace UnityEngine
 			foreach (Action tick in frameTicks.ToArray()) tick();
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (mb.started && mb.isActiveAndEnabled) Message(mb, "LateUpdate");
+			// Destroyed objects are gone before rendering, so before WaitForEndOfFrame resumes.
+			ProcessDestroys();
 			RunCoroutines(true);
 			ProcessDestroys();
 		}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The game's UIButton.
+/// </summary>
+public class UIButtonLog : UIButton
+{
+}
