@@ -1,11 +1,11 @@
 /// <summary>
-/// The names of the games (apps) built from this code.
+/// The names of the games built from this code base.
 /// </summary>
 public class GlobalGameNames
 {
 	public enum GameNames
 	{
-		BejeweledUMG,
-		mfruitspn
+		mfruitspn,
+		BejeweledUMG
 	}
 }
