@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Opens the game's popup windows, each made from the prefab in Resources named after its class.
+/// </summary>
+public static class ConnectionlessPopupManager
+{
+	/// <summary>The window ids the code names; other callers pass the number.</summary>
+	public static class WindowIDs
+	{
+		public const int ClubDailyReport = 128;
+	}
+
+	/// <summary>
+	/// Makes the window of type T from its prefab and returns it, or null when there is no prefab.
+	/// windowId and force are for the game's window queue; here each window opens at once.
+	/// </summary>
+	public static T EnableWindow<T>(int windowId = 0, bool force = false) where T : Component
+	{
+		GameObject prefab = Resources.Load<GameObject>(typeof(T).Name);
+		if (prefab == null)
+		{
+			Debug.LogError("No window prefab " + typeof(T).Name);
+			return null;
+		}
+		return ((GameObject)Object.Instantiate(prefab)).GetComponent<T>();
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The data one cell of a profile screen's grid shows.
+/// </summary>
+public interface IProfileCellData
+{
+}

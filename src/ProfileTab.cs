@@ -1,0 +1,8 @@
+/// <summary>
+/// The tabs of a profile screen.
+/// </summary>
+public enum ProfileTab
+{
+	Profile,
+	WallPost
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The screens the navigation history records.
+/// </summary>
+public enum ScreenType
+{
+	ClubScene
+}
