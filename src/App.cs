@@ -1,8 +1,9 @@
 /// <summary>
-/// The running app: the player's data and the build's configuration.
+/// The running app: the player's data, the build's configuration and the API client.
 /// </summary>
 public static class App
 {
 	public static Player Player = new Player();
 	public static AppConfiguration Configuration = new AppConfiguration();
+	public static ApiRequester ApiRequester = new ApiRequester();
 }

@@ -1,19 +1,15 @@
 /// <summary>
-/// The game's global state: which scene is up and how whole numbers are shown.
+/// The game's global state and formats.
 /// </summary>
 public class Game
 {
-	/// <summary>The scenes of the game; Title is the start-up screen before the lobby.</summary>
 	public enum GameScenes
 	{
-		Title,
 		Lobby,
 		game,
 		clubs
 	}
 
-	public static GameScenes currentScene = GameScenes.Title;
-
-	/// <summary>Whole numbers with thousands separators, e.g. 1234567 shows "1,234,567".</summary>
+	public static GameScenes currentScene;
 	public static string numberFormatInt = "#,##0";
 }
