@@ -1,0 +1,6 @@
+public enum AdNetwork
+{
+	Chartboost,
+	Applovin,
+	No_Ads
+}

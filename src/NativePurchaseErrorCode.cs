@@ -1,0 +1,4 @@
+public enum NativePurchaseErrorCode
+{
+	User_Cancelled
+}

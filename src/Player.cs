@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's figures, saved to PlayerPrefs under "player_" keys.
+/// </summary>
+public class Player
+{
+	public int level;
+	/// <summary>Dollars spent on purchases.</summary>
+	public float TotalPurchase;
+	public float LastPurchasePrice;
+	/// <summary>Above 1 once the no-ads offer is bought.</summary>
+	public int no_ads;
+	/// <summary>Ads shown to the player.</summary>
+	public int AdsCount;
+
+	public void SaveState()
+	{
+		PlayerPrefs.SetInt("player_level", level);
+		PlayerPrefs.SetFloat("player_total_purchase", TotalPurchase);
+		PlayerPrefs.SetFloat("player_last_purchase_price", LastPurchasePrice);
+		PlayerPrefs.SetInt("player_no_ads", no_ads);
+		PlayerPrefs.SetInt("player_ads_count", AdsCount);
+		PlayerPrefs.Save();
+	}
+}

@@ -1,0 +1,5 @@
+public enum TypesOfAds
+{
+	PRESTITIAL,
+	INTERSTITIAL
+}

@@ -1,0 +1,15 @@
+// Stand-in for the game's big-win collection (the wins the player collects per machine). It keeps the
+// wins saved for each machine and the machine a big win was last made on.
+using System.Collections.Generic;
+
+public static class BigWinCollectionsManager
+{
+	public static string lastMachineName;
+	public static readonly Dictionary<string, List<decimal>> SavedWins = new Dictionary<string, List<decimal>>();
+
+	public static void saveWin(string machineName, decimal amount)
+	{
+		if (!SavedWins.ContainsKey(machineName)) SavedWins[machineName] = new List<decimal>();
+		SavedWins[machineName].Add(amount);
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the store's user interface. It counts the times it was asked to show the chain bonus window.
+public class StoreViewUI
+{
+	private static StoreViewUI instance = new StoreViewUI();
+
+	public int ChainBonusWindowsShown;
+
+	public static StoreViewUI GetInstance() { return instance; }
+
+	public void ShowChainBonusWindow() { ChainBonusWindowsShown++; }
+}
