@@ -9,9 +9,13 @@ public class CoinStackManager : MonoSingleton<CoinStackManager>
 	public GameObject coinStackPrefab;
 	public float flightTime = 1f;
 
-	/// <summary>A stack from each location flies to the destination and is gone there.</summary>
-	public void CashOutStacks(Transform[] stackLocations, Transform destination)
+	/// <summary>A stack from each location flies to the destination (else to this object) and is gone there.</summary>
+	public void CashOutStacks(Transform[] stackLocations, Transform destination = null)
 	{
+		if (destination == null)
+		{
+			destination = transform;
+		}
 		foreach (Transform location in stackLocations)
 		{
 			Transform stack = NGUITools.AddChild(gameObject, coinStackPrefab).transform;

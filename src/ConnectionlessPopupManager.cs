@@ -12,11 +12,16 @@ public static class ConnectionlessPopupManager
 	}
 
 	/// <summary>
-	/// Makes the window of type T from its prefab and returns it, or null when there is no prefab.
+	/// Returns the open window of type T, else makes it from its prefab, or null when there is no prefab.
 	/// windowId and force are for the game's window queue; here each window opens at once.
 	/// </summary>
 	public static T EnableWindow<T>(int windowId = 0, bool force = false) where T : Component
 	{
+		T window = Object.FindObjectOfType<T>();
+		if (window != null)
+		{
+			return window;
+		}
 		GameObject prefab = Resources.Load<GameObject>(typeof(T).Name);
 		if (prefab == null)
 		{

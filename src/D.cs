@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public static class D
 {
-	/// <summary>Logs an error of the client's own.</summary>
-	public static void LogClientError(string message, string category = null, object context = null)
+	/// <summary>Logs an error the client met, under its category.</summary>
+	public static void LogClientError(string message, string category = "default", object data = null)
 	{
-		Debug.LogError(message);
+		Debug.LogError(category + ": " + message);
 	}
 }

@@ -11,5 +11,6 @@ public class Game
 	}
 
 	public static GameScenes currentScene;
+	public static bool tournamentMode;
 	public static string numberFormatInt = "#,##0";
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class SlotsEngine : MonoSingletonSelfGenerating<SlotsEngine>
 {
-	public SlotMachine machine;
+	public SlotMachine machine = new SlotMachine();
 	/// <summary>The Blazing Factory's factory, which holds its paytable.</summary>
 	public BlazingFactorySlotMachine factory;
 	/// <summary>The jackpot's payouts for each count of jackpot symbols (index 0 is one symbol).</summary>

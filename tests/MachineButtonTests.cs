@@ -21,7 +21,7 @@ public abstract class LobbyTest : SceneTest
 
 	public override void Dispose()
 	{
-		Game.currentScene = Game.GameScenes.Title;
+		Game.currentScene = default(Game.GameScenes);
 		SlotsApp.game = default(GlobalGameNames.GameNames);
 		base.Dispose();
 	}
@@ -149,7 +149,7 @@ public class MachineButtonTests : LobbyTest
 	[Fact]
 	public void NothingUpdatesOutsideTheLobby()
 	{
-		Game.currentScene = Game.GameScenes.Title;
+		Game.currentScene = Game.GameScenes.game;
 		root.updateButtonDisplay(State.lockedLevel);
 
 		Assert.Equal(State.available, root.currentState);
