@@ -101,11 +101,11 @@ public class AdsTests : SceneTest
 		autoSpin.autoSpinning = true;
 		var results = new List<string>();
 		void Spin(int games) { for (int i = 0; i < games; i++) results.Add(Filter(AdsWrapper.ShowIngameInterstitial)); }
-		SlotsEngine.Instance.machine.tokens.Add(SlotMachine.SpinType.FREESPIN);
+		SlotsEngine.Instance.machine.spinTokens.Add(SlotMachine.SpinType.FREESPIN);
 		Spin(2);
-		SlotsEngine.Instance.machine.tokens[0] = SlotMachine.SpinType.BONUS;
+		SlotsEngine.Instance.machine.spinTokens[0] = SlotMachine.SpinType.BONUS;
 		Spin(2);
-		SlotsEngine.Instance.machine.tokens.Clear();
+		SlotsEngine.Instance.machine.spinTokens.Clear();
 		Game.tournamentMode = true;
 		Spin(2);
 		Game.tournamentMode = false;
