@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// The QA debug panel: a toggle button that shows or hides the tweak panel, and the content
+/// (ScriptedDebugPanelContent) that it generates there once. The statics keep the panel's settings
+/// for the panel of the next scene.
+/// </summary>
+public class ScriptedDebugPanel : MonoBehaviour
+{
+	public static bool showFPSPanel;
+	public static bool showMemoryPanel;
+	public static bool showPauseButton;
+	public static ScriptedDebugPanel Instance;
+
+	/// <summary>On a child (or on this object, after this component), so it wakes after this: its Awake fills labels that generate() makes.</summary>
+	public ScriptedDebugPanelContent content;
+	/// <summary>Holds the generated sections (the content's `contents`), not the content itself, whose coroutines and HUD updates run while the tweak panel is hidden.</summary>
+	public GameObject tweakPanel;
+	/// <summary>Shows or hides the tweak panel; its colour tells whether this device is tracked as whitelisted.</summary>
+	public NiceButton toggleButton;
+	/// <summary>The reel symbols, which the reel cheat buttons show.</summary>
+	public UIAtlas symbolsAtlas;
+
+	void Awake()
+	{
+		Instance = this;
+		content.generate();
+		UIEventListener.Get(toggleButton.gameObject).onClick += OnToggleButton;
+		UpdateWhiteListedColor();
+	}
+
+	void OnToggleButton(GameObject sender)
+	{
+		ShowDebugTweakPanel(!tweakPanel.activeSelf);
+	}
+
+	public void ShowDebugTweakPanel(bool show)
+	{
+		NGUITools.SetActive(tweakPanel, show);
+	}
+
+	/// <summary>Green while this device is tracked as whitelisted, white otherwise.</summary>
+	public void UpdateWhiteListedColor()
+	{
+		toggleButton.SetColor(AllowedDevices.IsWhiteListed ? Color.green : Color.white);
+	}
+}

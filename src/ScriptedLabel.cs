@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>A text of a scripted UI.</summary>
+public class ScriptedLabel : MonoBehaviour
+{
+	public UILabel Label;
+}
