@@ -30,4 +30,19 @@ public static class ConnectionlessPopupManager
 		}
 		return ((GameObject)Object.Instantiate(prefab)).GetComponent<T>();
 	}
+
+	/// <summary>The window of type T, open or not: the open one, else one made from its prefab and left closed.</summary>
+	public static T GetWindow<T>() where T : Component
+	{
+		T window = Object.FindObjectOfType<T>();
+		if (window == null)
+		{
+			window = EnableWindow<T>();
+			if (window != null)
+			{
+				window.gameObject.SetActive(false);
+			}
+		}
+		return window;
+	}
 }

@@ -22,6 +22,16 @@ public static class MoreGamesBonusManager
 		get { return gamesInstalled + "/" + gamesOffered; }
 	}
 
+	/// <summary>QA: forgets the games counted as installed, so their bonus can be earned again.</summary>
+	public static void HardReset()
+	{
+		gamesInstalled = 0;
+		if (refreshRatio != null)
+		{
+			refreshRatio();
+		}
+	}
+
 	/// <summary>The platform's answer to which offered games are installed.</summary>
 	public static void OnInstalledAppsResponse(int installed, int offered)
 	{

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -14,11 +16,30 @@ public class Player
 	public int no_ads;
 	/// <summary>Ads shown to the player.</summary>
 	public int AdsCount;
+	/// <summary>VIP points earned; VipHandler turns them into the VIP level.</summary>
+	public int VipPonts;
+	/// <summary>When the game was last loaded (real clock).</summary>
+	public DateTime lastLoad = DateTime.UtcNow;
+	public DateTime created_at = DateTime.UtcNow;
+	/// <summary>This device's id.</summary>
+	public string uuid = string.Empty;
+	/// <summary>Why the player was flagged as a cheater; empty when not flagged.</summary>
+	public string HackerType = string.Empty;
+
+	public PlayerProperties Properties { get; private set; } = new PlayerProperties();
+	/// <summary>"source: amount" for each AddCredits, oldest first (the QA panel's trace).</summary>
+	public Queue<string> DebugTracedCreditGains { get; private set; } = new Queue<string>();
+
+	public bool IsHacker
+	{
+		get { return HackerType != string.Empty; }
+	}
 
 	/// <summary>source names where the credits came from.</summary>
 	public void AddCredits(decimal amount, string source)
 	{
 		credits += amount;
+		DebugTracedCreditGains.Enqueue(source + ": " + amount);
 	}
 
 	public void SaveState()
@@ -28,6 +49,7 @@ public class Player
 		PlayerPrefs.SetFloat("player_last_purchase_price", LastPurchasePrice);
 		PlayerPrefs.SetInt("player_no_ads", no_ads);
 		PlayerPrefs.SetInt("player_ads_count", AdsCount);
+		PlayerPrefs.SetInt("player_vip_points", VipPonts);
 		PlayerPrefs.Save();
 	}
 }

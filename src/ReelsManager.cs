@@ -4,4 +4,6 @@
 public class ReelsManager : MonoSingleton<ReelsManager>
 {
 	public ReelFX reelFX;
+	/// <summary>QA: shows each reel's state over the reels.</summary>
+	public bool debugReelDisplay;
 }

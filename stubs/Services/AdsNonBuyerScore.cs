@@ -11,6 +11,13 @@ public class AdsNonBuyerScore
 	public int Score;
 	public bool OfferReady;
 	public int PopupsShown;
+	/// <summary>QA: the score is being set by hand.</summary>
+	public bool HackEnabled;
+
+	public void LogScore()
+	{
+		Debug.Log("Non-buyer score: " + Score);
+	}
 
 	public bool ShowAnAd()
 	{

@@ -6,7 +6,7 @@ public static class UpdateAppPrompt
 	public static string ShownButton;
 	public static string ShownUrl;
 
-	public static void Show(string message, string buttonText, string url, bool cancelable)
+	public static void Show(string message, string buttonText, string url = null, bool cancelable = false)
 	{
 		ShownMessage = message;
 		ShownButton = buttonText;
