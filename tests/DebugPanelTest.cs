@@ -55,13 +55,24 @@ public abstract class DebugPanelTest : SceneTest
 		pririto.plugins.LocalNotificationsPlugin.posted.Clear();
 	}
 
-	/// <summary>Loads the scene (the lobby, or the game on the machine) and runs its first frame, which brings the panel in.</summary>
-	protected void Build(Game.GameScenes scene = Game.GameScenes.Lobby, SlotMachine machine = null)
+	/// <summary>The scene's managers that panel buttons reach without checking for them.</summary>
+	static readonly Type[] managers =
+	{
+		typeof(PluginObserverManager), typeof(OtherWindowsManager), typeof(DailyGoalsManager), typeof(GameEventsManager), typeof(BonusWheelManager),
+		typeof(TheVaultController), typeof(SaleWindowManager), typeof(SubscriptionHandler), typeof(ReelsManager)
+	};
+
+	/// <summary>
+	/// Loads the scene (the lobby, or the game on the machine), with the managers and the optional ones given
+	/// (e.g. QueensFavorManager, SocialManager), and runs its first frame, which brings the panel in.
+	/// </summary>
+	protected void Build(Game.GameScenes scene = Game.GameScenes.Lobby, SlotMachine machine = null, params Type[] optional)
 	{
 		Game.currentScene = scene;
 		if (machine != null) SlotsEngine.Instance.machine = machine;
 		EngineHost.LoadScene(() =>
 		{
+			foreach (var type in managers.Concat(optional)) Make(type.Name).AddComponent(type);
 			var score = Make("PlayerScore").AddComponent<PlayerScore>();
 			score.creditsLabel = Make("Credits", score.gameObject).AddComponent<UILabel>();
 			score.levelLabel = Make("Level", score.gameObject).AddComponent<UILabel>();
