@@ -5,7 +5,6 @@
 public class Challenge
 {
 	public string id;
-	public string oppoClubName;
 	public decimal clubScore;
 	public decimal oppoClubScore;
 	public decimal reward;

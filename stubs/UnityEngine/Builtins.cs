@@ -34,8 +34,6 @@ namespace UnityEngine
 
 		public void Play(bool withChildren = true) { foreach (ParticleSystem p in Systems(withChildren)) p.playing = true; }
 
-		public void Stop(bool withChildren = true) { foreach (ParticleSystem p in Systems(withChildren)) p.playing = false; }
-
 		public void Clear(bool withChildren = true) { foreach (ParticleSystem p in Systems(withChildren)) p.deaths.Clear(); }
 
 		public void Emit(int count)
@@ -170,7 +168,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public int cullingMask = -1;
-		public float orthographicSize = 1f;
 		[SerializeField] Rect m_PixelRect;
 		[SerializeField] bool m_HasPixelRect;
 

@@ -93,15 +93,9 @@ namespace UnityEngine
 			return routine == null ? null : StartCoroutine(routine);
 		}
 
-		public void StopCoroutine(Coroutine routine) { Scene.StopCoroutines(this, c => c == routine); }
-
-		public void StopCoroutine(IEnumerator routine) { Scene.StopCoroutines(this, c => c.routine == routine); }
-
 		public void StopAllCoroutines() { Scene.StopCoroutines(this, c => true); }
 
-		public void Invoke(string methodName, float time) { Scene.AddInvoke(this, methodName, time, -1f); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Scene.AddInvoke(this, methodName, time, repeatRate); }
+		public void Invoke(string methodName, float time) { Scene.AddInvoke(this, methodName, time); }
 
 		public void CancelInvoke() { Scene.CancelInvokes(this, null); }
 

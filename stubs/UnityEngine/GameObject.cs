@@ -161,8 +161,6 @@ namespace UnityEngine
 			return found.Length > 0 ? found[0] : null;
 		}
 
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Scene.LiveObjects()) if (go.name == name && go.activeInHierarchy) return go;

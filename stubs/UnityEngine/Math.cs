@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 1e-10f; }
 		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 		public float sqrMagnitude { get { return x * x + y * y; } }
-		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public override bool Equals(object o) { return o is Vector2 v && x == v.x && y == v.y; }
@@ -50,7 +49,6 @@ namespace UnityEngine
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
 		public override bool Equals(object o) { return o is Vector3 v && x == v.x && y == v.y && z == v.z; }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
@@ -107,31 +105,11 @@ namespace UnityEngine
 			return Axis(y, 0f, 1f, 0f) * Axis(x, 1f, 0f, 0f) * Axis(z, 0f, 0f, 1f);
 		}
 
-		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
-
 		static Quaternion Axis(float degrees, float ax, float ay, float az)
 		{
 			double h = degrees * Math.PI / 360.0;
 			float s = (float)Math.Sin(h);
 			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(h));
-		}
-
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				double sx = 2.0 * (w * x - y * z);
-				double ex = Math.Abs(sx) >= 1.0 ? Math.PI / 2 * Math.Sign(sx) : Math.Asin(sx);
-				double ey = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
-				double ez = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
-				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
-			}
-		}
-
-		static float Deg(double radians)
-		{
-			float d = (float)(radians * 180.0 / Math.PI);
-			return d < 0f ? d + 360f : d;
 		}
 
 		public override bool Equals(object o) { return o is Quaternion q && this == q; }
@@ -145,7 +123,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
 		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
@@ -172,10 +149,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
 		public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Rect r && this == r; }
@@ -185,8 +158,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Infinity = float.PositiveInfinity;
 		public const float Epsilon = float.Epsilon;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int i) { return Math.Abs(i); }
@@ -199,14 +170,7 @@ namespace UnityEngine
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-		public static float Floor(float f) { return (float)Math.Floor(f); }
-		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 		public static bool Approximately(float a, float b)

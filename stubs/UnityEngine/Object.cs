@@ -22,8 +22,6 @@ namespace UnityEngine
 		internal virtual string GetName() { return objectName; }
 		internal virtual void SetName(string value) { objectName = value ?? ""; }
 
-		public int GetInstanceID() { return instanceId; }
-
 		public static implicit operator bool(Object o)
 		{
 			return !ReferenceEquals(o, null) && !o.destroyed;

@@ -26,7 +26,6 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public string method;
 			public float due;
-			public float repeat;
 		}
 
 		internal static void Clear()
@@ -304,9 +303,9 @@ namespace UnityEngine
 				if (c.owner == (object)owner && which(c)) c.done = true;
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float time)
 		{
-			invokes.Add(new InvokeEntry { owner = owner, method = method, due = Time.time + time, repeat = repeat });
+			invokes.Add(new InvokeEntry { owner = owner, method = method, due = Time.time + time });
 		}
 
 		internal static void CancelInvokes(MonoBehaviour owner, string method)
@@ -324,8 +323,7 @@ namespace UnityEngine
 			foreach (InvokeEntry i in invokes.ToArray())
 			{
 				if (!invokes.Contains(i) || Time.time < i.due) continue;
-				if (i.repeat > 0f) i.due += i.repeat;
-				else invokes.Remove(i);
+				invokes.Remove(i);
 				if (!i.owner) { invokes.Remove(i); continue; }
 				if (CallMethod(i.owner, i.method, null, false) == NoMethod)
 					Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");

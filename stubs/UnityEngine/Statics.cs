@@ -80,11 +80,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-		internal static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 	}
 
 	public enum KeyCode
@@ -142,7 +138,6 @@ namespace UnityEngine
 		public static void LogWarning(object message, Object context) { Add(LogType.Warning, message); }
 		public static void LogError(object message) { Add(LogType.Error, message); }
 		public static void LogError(object message, Object context) { Add(LogType.Error, message); }
-		public static void LogFormat(string format, params object[] args) { Add(LogType.Log, string.Format(format, args)); }
 
 		public static void LogException(Exception exception) { LogException(exception, null); }
 

@@ -77,13 +77,6 @@ namespace UnityEngine
 
 		public int GetSiblingIndex() { return m_Parent != null ? m_Parent.children.IndexOf(this) : 0; }
 
-		public void SetAsLastSibling()
-		{
-			if (m_Parent == null) return;
-			m_Parent.children.Remove(this);
-			m_Parent.children.Add(this);
-		}
-
 		/// <summary>The child by name, or a descendant by a path such as "a/b".</summary>
 		public Transform Find(string name)
 		{
@@ -99,12 +92,6 @@ namespace UnityEngine
 		}
 
 		public Transform FindChild(string name) { return Find(name); }
-
-		public bool IsChildOf(Transform other)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent) if (t == other) return true;
-			return false;
-		}
 
 		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
@@ -126,12 +113,6 @@ namespace UnityEngine
 			set { m_LocalScale = value; Changed(); }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return m_LocalRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 position
 		{
 			get { return m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
@@ -142,12 +123,6 @@ namespace UnityEngine
 		{
 			get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
 			set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 lossyScale
@@ -164,6 +139,5 @@ namespace UnityEngine
 			return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
 		}
 
-		public void Translate(Vector3 translation) { position = position + translation; }
 	}
 }
