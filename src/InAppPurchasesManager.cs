@@ -1,15 +1,39 @@
 using System;
+using UnityEngine;
 
 /// <summary>
-/// The game's side of in-app purchases: the platform's bridge marks it ready and reports each purchase's
-/// outcome to it. A paid store package is kept on the player (its price becomes the last purchase price
-/// and adds to the total spent) before the game is told through PurchaseNotified.
+/// The game's side of in-app purchases: it makes the bridge to the store of the platform the game runs
+/// on, and the bridge marks it ready and reports each purchase's outcome to it. A paid store package is
+/// kept on the player (its price becomes the last purchase price and adds to the total spent) and grants
+/// its credits with the VIP bonus, before the game is told through PurchaseNotified.
 /// </summary>
 public class InAppPurchasesManager
 {
 	public bool Initialized;
+	public PurchasesBridge Bridge;
 
 	public event Action<bool, NativePurchase> PurchaseNotified;
+
+	public InAppPurchasesManager()
+	{
+		switch (Application.platform)
+		{
+			case RuntimePlatform.WebGLPlayer:
+				Bridge = new FacebookPurchaseBridge(this);
+				break;
+			case RuntimePlatform.OSXPlayer:
+				Bridge = new MacPurchasesBridge(this);
+				break;
+			case RuntimePlatform.WSAPlayerX86:
+			case RuntimePlatform.WSAPlayerX64:
+			case RuntimePlatform.WSAPlayerARM:
+				Bridge = new MetroPurchasesBridge(this);
+				break;
+			default:
+				Bridge = new PurchasesBridge(this);
+				break;
+		}
+	}
 
 	public void notify(bool success, NativePurchase purchase)
 	{
@@ -18,7 +42,12 @@ public class InAppPurchasesManager
 		{
 			App.Player.TotalPurchase += package.SalePrice;
 			App.Player.LastPurchasePrice = package.SalePrice;
+			App.Player.AddCredits(package.Credits + DefaultHandler<VipHandler>.Instance.GetAdditionalAmountByAmount(package.Credits), package.Id);
 			App.Player.SaveState();
+			if (PlayerScore.Instance != null)
+			{
+				PlayerScore.Instance.SetCredits(App.Player.credits);
+			}
 		}
 		if (PurchaseNotified != null)
 		{

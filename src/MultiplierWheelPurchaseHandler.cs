@@ -6,6 +6,8 @@ public class MultiplierWheelPurchaseHandler
 {
 	public void Purchase(string storePackageID)
 	{
+		// One subscription however often the buy button is clicked while billing is pending.
+		DefaultHandler<InAppPurchasesManager>.Instance.PurchaseNotified -= OnPurchaseNotified;
 		DefaultHandler<InAppPurchasesManager>.Instance.PurchaseNotified += OnPurchaseNotified;
 		PurchaseProxy.Purchase(storePackageID);
 	}

@@ -15,12 +15,27 @@ public class PurchasesBridge
 	}
 
 	/// <summary>
-	/// A bridge without a store of its own (the Mac and Windows Store bridges) only logs the request;
-	/// nothing answers it.
+	/// Hands the package to the platform's store, which answers through OnStoreAnswer.
 	/// </summary>
 	public virtual void Purchase(string sku)
 	{
-		Log("PurchasesBridge PURCHASE " + sku + ": no store on this platform");
+		Log("PurchasesBridge PURCHASE " + sku);
+		PlatformStore.Purchase(sku, this);
+	}
+
+	/// <summary>
+	/// The store's answer: a paid purchase is consumed, any other fails.
+	/// </summary>
+	public void OnStoreAnswer(bool paid, NativePurchase purchase)
+	{
+		if (paid)
+		{
+			Consume(purchase);
+		}
+		else
+		{
+			manager.notify(false, purchase);
+		}
 	}
 
 	protected void Consume(NativePurchase purchase)

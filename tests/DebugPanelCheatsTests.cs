@@ -159,7 +159,7 @@ public class DebugPanelCheatsTests : DebugPanelTest
 			"2x House Prize", "2x Tourney Prize", "2x Club Challenge", "2x Club Points" }) Press(b, "Store");
 		Assert.Equal(sales, DefaultHandler<TimedSalesHandler>.Instance.GetAllActiveTimedSalesForCurrentMode());
 
-		Assert.Equal(new[] { "noads", "wedge4" }, After("Store", () => PurchaseProxy.PendingSku, "Remove Ads: PURCHASE!", "2nd Jackpot: PURCHASE!"));
+		Assert.Equal(new[] { "noads", "wedge4" }, After("Store", () => PlatformStore.PendingSku, "Remove Ads: PURCHASE!", "2nd Jackpot: PURCHASE!"));
 		Assert.Equal(0, App.Player.no_ads);
 	}
 

@@ -21,7 +21,7 @@ public abstract class DebugPanelTest : SceneTest
 		typeof(Game), typeof(Game.DubZilch), typeof(D), typeof(Economy), typeof(SocialManager), typeof(AdsWrapper), typeof(SlotsRNGGod),
 		typeof(AllowedDevices), typeof(ScratchCardHandler), typeof(BonusWheelManager), typeof(BonusPerk), typeof(MoreGamesBonusManager),
 		typeof(SaleWindowManager), typeof(EventsController), typeof(LoginManager), typeof(AutoPilotBot), typeof(AchievementLevelingManager),
-		typeof(QueensFavorManager), typeof(UpdateAppPrompt), typeof(PurchaseProxy), typeof(pririto.plugins.SharePlugin),
+		typeof(QueensFavorManager), typeof(UpdateAppPrompt), typeof(PlatformStore), typeof(pririto.plugins.SharePlugin),
 		typeof(ScheduleNotificationManager)
 	};
 	static readonly List<(FieldInfo field, object value)> initial = restored

@@ -103,15 +103,19 @@ public class MultiplierWheelTests : SceneTest
 		var buy = w.purchaseButton.GetComponent<UIButton>();
 		Click(w.purchaseButton);
 		Assert.False(buy.isEnabled);
-		Assert.Equal("slots_credits6", PurchaseProxy.PendingSku);
-		PurchaseProxy.Decline("canceled");
+		Assert.Equal("slots_credits6", PlatformStore.PendingSku);
+		PlatformStore.Decline("canceled");
 		MultiplierWheelWindow.HandlePurchased(49.99f);
 		Assert.True(buy.isEnabled && w.cancelButton.activeSelf);
 		Click(w.purchaseButton);
-		PurchaseProxy.Pay();
+		Click(w.closePurchaseButton);
+		Click(w.spinButton);
+		Click(w.purchaseButton);
+		PlatformStore.Pay();
 		Assert.True(w.wheelSpinPopup.activeSelf && buy.isEnabled);
 		Assert.False(w.cancelButton.activeSelf);
 		Assert.Equal("1 SPIN REMAINING", w.leftSpinsCounterText.text);
+		Assert.Equal(1400m, App.Player.credits);
 
 		Economy.multiplierWheelWeights = new[] { 0, 0, 0, 0, 0, 0, 1 };
 		int saves = EngineHost.PrefsSaves;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -10,16 +11,39 @@ public class PurchaseTests : SceneTest
 
 	public PurchaseTests()
 	{
-		App.Player = new Player();
-		manager.PurchaseNotified += (success, p) => (success ? paid : failed).Add(p);
+		App.Player = new Player { credits = 1000m };
+		Handlers.Reset<InAppPurchasesManager>();
+		Handlers.Reset<VipHandler>();
+		manager.PurchaseNotified += Record;
+	}
+
+	/// <summary>The game's manager, made on the platform the test set; it reports to the test's lists too.</summary>
+	InAppPurchasesManager GamesManager
+	{
+		get
+		{
+			var game = DefaultHandler<InAppPurchasesManager>.Instance;
+			game.PurchaseNotified -= Record;
+			game.PurchaseNotified += Record;
+			return game;
+		}
+	}
+
+	void Record(bool success, NativePurchase p) => (success ? paid : failed).Add(p);
+
+	public override void Dispose()
+	{
+		Handlers.Reset<InAppPurchasesManager>();
+		base.Dispose();
 	}
 
 	[Fact]
-	public void FacebookPurchaseIsConsumedOnceCompletedAndKeptOnThePlayer()
+	public void TheGamesFacebookPurchaseGoesThroughTheWebBridgeAndGrantsTheCreditsOnceCompleted()
 	{
-		var bridge = new FacebookPurchaseBridge(manager);
-		Assert.True(manager.Initialized);
-		bridge.Purchase("slots_credits3");
+		EngineHost.SetPlatform(RuntimePlatform.WebGLPlayer);
+		Assert.IsType<FacebookPurchaseBridge>(GamesManager.Bridge);
+		Assert.True(GamesManager.Initialized);
+		PurchaseProxy.Purchase("slots_credits3");
 		Assert.Equal("slots_credits3", UnityBridge.PendingSku);
 		Assert.Empty(paid.Concat(failed));
 		UnityBridge.Pay();
@@ -28,6 +52,7 @@ public class PurchaseTests : SceneTest
 		Assert.Contains("\"status\":\"completed\"", p.OriginalJson);
 		Assert.Equal(9.99f, App.Player.LastPurchasePrice);
 		Assert.Equal(9.99f, PlayerPrefs.GetFloat("player_total_purchase"));
+		Assert.Equal(1120m, App.Player.credits);
 	}
 
 	[Fact]
@@ -44,13 +69,27 @@ public class PurchaseTests : SceneTest
 		Assert.Equal(0f, App.Player.TotalPurchase);
 	}
 
-	[Fact]
-	public void MacAndMetroBridgesReachNoStore()
+	[Theory]
+	[InlineData(RuntimePlatform.OSXPlayer, typeof(MacPurchasesBridge))]
+	[InlineData(RuntimePlatform.WSAPlayerARM, typeof(MetroPurchasesBridge))]
+	[InlineData(RuntimePlatform.WindowsEditor, typeof(PurchasesBridge))]
+	public void APurchaseWaitsAtThePlatformStoreUntilPaidThenGrantsThePackageWithItsVipBonus(RuntimePlatform platform, Type bridge)
 	{
-		new MacPurchasesBridge(manager).Purchase("slots_credits3");
-		new MetroPurchasesBridge(manager).Purchase("slots_credits3");
-		Assert.False(manager.Initialized);
-		Assert.Empty(paid.Concat(failed));
-		Assert.Null(UnityBridge.PendingSku);
+		EngineHost.SetPlatform(platform);
+		DefaultHandler<VipHandler>.Instance.purchaseBonusPercent = 20;
+		var score = Make("score").AddComponent<PlayerScore>();
+		score.creditsLabel = Make("credits").AddComponent<UILabel>();
+		Assert.IsType(bridge, GamesManager.Bridge);
+		PurchaseProxy.Purchase("slots_credits2");
+		Assert.Equal("slots_credits2", PlatformStore.PendingSku);
+		PlatformStore.Decline("canceled");
+		Assert.Equal("canceled", Assert.Single(failed).ErrorMessage);
+		Assert.Equal((1000m, 0f), (App.Player.credits, App.Player.TotalPurchase));
+		PurchaseProxy.Purchase("slots_credits2");
+		Assert.Empty(paid);
+		PlatformStore.Pay();
+		Assert.Equal("slots_credits2", Assert.Single(paid).Sku);
+		Assert.Equal((1066m, "1,066"), (App.Player.credits, score.creditsLabel.text));
+		Assert.Equal("slots_credits2: 66", App.Player.DebugTracedCreditGains.Last());
 	}
 }

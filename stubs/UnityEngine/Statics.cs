@@ -93,12 +93,16 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
+	public enum RuntimePlatform { OSXPlayer = 1, WindowsEditor = 7, WebGLPlayer = 17, WSAPlayerX86 = 18, WSAPlayerX64 = 19, WSAPlayerARM = 20 }
+
 	public static class Application
 	{
 		internal static readonly Dictionary<string, KeyValuePair<Action, int>> levels = new Dictionary<string, KeyValuePair<Action, int>>();
 
 		public static bool isPlaying { get { return true; } }
 		public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+		/// <summary>The platform the game runs on; the stand-in starts as the editor.</summary>
+		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.WindowsEditor;
 		internal static bool quitRequested;
 
 		public static void Quit() { quitRequested = true; }
