@@ -55,7 +55,7 @@ public class LobbyTests : LobbyTest
 		slider.centerOnMachine(grid.GetChild(2).gameObject);
 		Assert.Equal(400f, clip.clipRange.x);
 		slider.setToLeftmostMachine();
-		Assert.Equal((0f, 0f), (slider.transform.localPosition.x, clip.clipRange.x));
+		Assert.Equal((0f, 0f, 1024f), (slider.transform.localPosition.x, clip.clipRange.x, clip.clipRange.z));
 
 		slider.HandleMachinesPopulated();
 		Assert.Equal("HighRollerButton(Clone)", grid.GetChild(6).name);
@@ -107,7 +107,7 @@ public class LobbyTests : LobbyTest
 	[Fact]
 	public void MainMenuLoadsAdditivelyWhileTheSliderFollowsTheProgress()
 	{
-		EngineHost.RegisterLevel("Generic_MainMenu", () => Make("MainMenu"));
+		EngineHost.RegisterLevel("Generic_MainMenu", () => Make("MainMenu"), 24);
 		StaticSceneLoadProgress.initComponents["Lobby"] = false;
 		Heard heard = Heard.Listen("OnLobbyLoadingComplete");
 		UISlider slider = null;

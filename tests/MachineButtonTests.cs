@@ -146,6 +146,64 @@ public class MachineButtonTests : LobbyTest
 		Assert.Equal("t_bigWinCollection b_jackpot b_infoButton", Shown(root));
 	}
 
+	State Check()
+	{
+		manager.OnCheckMachineButtonStates();
+		return root.currentState;
+	}
+
+	[Fact]
+	public void BeforeItsReleaseAMachineIsComingSoonOrOpenEarlyToVipThree()
+	{
+		DateTimeCheat clock = Make("Debug").AddComponent<DateTimeCheat>();
+		MachineInfo machine = manager.machines[0];
+		machine.releaseDate = DateTime.UtcNow.AddDays(1);
+		App.Player.level = 5;
+		Assert.Equal(State.lockedCommingSoon, Check());
+		Assert.Equal("availableLabel releaseDateLabel", Shown(banner));
+		machine.vipEarlyAccess = true;
+		App.Player.VipPonts = 100;
+		Assert.Equal(State.vipEarlyAccessLocked, Check());
+		App.Player.VipPonts = 500;
+		Assert.Equal(State.vipEarlyAccessAvailable, Check());
+		Assert.Equal("playNowLabel vipLevel3Label vipTextLabel", Shown(badge));
+		clock.AddDays(2);
+		Assert.Equal(State.available, Check());
+	}
+
+	[Fact]
+	public void VipMachinesAndVipLiftedLevelLocksFollowThePlayersVipLevel()
+	{
+		MachineInfo machine = manager.machines[0];
+		machine.vipLevel = 2;
+		Assert.Equal(State.vipLocked, Check());
+		Assert.Equal("requiresLabel vipRequiresLabel unlockLevelLabel", Shown(banner));
+		App.Player.VipPonts = 100;
+		Assert.Equal(State.vipAvailable, Check());
+		machine.vipLevel = 0;
+		machine.vipUnlockLevel = 3;
+		Assert.Equal(State.lockedVipLevel, Check());
+		App.Player.VipPonts = 500;
+		Assert.Equal(State.vipLevelAvailable, Check());
+		App.Player.level = 5;
+		Assert.Equal(State.available, Check());
+	}
+
+	[Fact]
+	public void EventMachinesOpenWhileTheirEventRunsAndLevelledMachinesShowTheirLevels()
+	{
+		DateTimeCheat clock = Make("Debug").AddComponent<DateTimeCheat>();
+		MachineInfo machine = manager.machines[0];
+		machine.limitedTimeEventEnd = DateTime.UtcNow.AddDays(1);
+		Assert.Equal(State.limitedTimeEventAvailable, Check());
+		clock.AddDays(2);
+		Assert.Equal(State.limitedTimeEventLocked, Check());
+		machine.limitedTimeEventEnd = default(DateTime);
+		machine.hasMachineLevels = true;
+		App.Player.level = 5;
+		Assert.Equal(State.availableWMachineLevel, Check());
+	}
+
 	[Fact]
 	public void NothingUpdatesOutsideTheLobby()
 	{

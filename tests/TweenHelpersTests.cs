@@ -107,7 +107,7 @@ public class TweenHelpersTests : SceneTest
 	}
 
 	[Fact]
-	public void LevelLoadingSoonPlaysTheTweenersAsTheFlagsSay()
+	public void ALevelLoadThroughTheWrapperPlaysTheTweenersAsTheFlagsSay()
 	{
 		var go = Make("fader");
 		var fade = go.AddComponent<TweenAlpha>();
@@ -115,9 +115,9 @@ public class TweenHelpersTests : SceneTest
 		go.AddComponent<PlayTweenOnLevelLoadingSoon>();
 		EngineHost.Step();
 
-		NotificationCenter.DefaultCenter.PostNotification(null, "OnMenuLoadingSoon");
+		SLCWrapper.LoadLevel("Generic_MainMenu");
 		Assert.False(fade.enabled);
-		NotificationCenter.DefaultCenter.PostNotification(null, "OnLevelLoadingSoon");
+		SLCWrapper.LoadLevel("Vampire");
 		Assert.True(fade.enabled && fade.amountPerDelta > 0);
 	}
 

@@ -1,6 +1,6 @@
 // Replacement for NGUI 2.x written for this project: stands in for NGUI's UIDraggablePanel, a clipped
 // panel whose contents scroll by moving the panel's transform and shifting its clip range back by the
-// same amount. Nothing drags it here; ResetPosition scrolls it back to where it was when it woke.
+// same amount. Nothing drags it here; ResetPosition scrolls it back to where it was when it woke, keeping the clip size.
 using System;
 using UnityEngine;
 
@@ -22,6 +22,8 @@ public class UIDraggablePanel : MonoBehaviour
 	{
 		if (!mAwake) return;
 		transform.localPosition = mStartPosition;
-		GetComponent<UIPanel>().clipRange = mStartClip;
+		UIPanel panel = GetComponent<UIPanel>();
+		// Only the clip's offset goes back with the panel; its size stays as it is now.
+		panel.clipRange = new Vector4(mStartClip.x, mStartClip.y, panel.clipRange.z, panel.clipRange.w);
 	}
 }

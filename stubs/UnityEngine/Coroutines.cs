@@ -56,7 +56,8 @@ namespace UnityEngine
 			if (done) return;
 			if (framesLeft > 0) framesLeft--;
 			int total = Math.Max(totalFrames, 1);
-			m_Progress = 0.9f * (total - framesLeft) / total;
+			// Loaded, it holds at exactly 0.9 until activation is allowed, as Unity's does.
+			m_Progress = framesLeft == 0 ? 0.9f : 0.9f * (total - framesLeft) / total;
 			if (framesLeft > 0 || !allowSceneActivation) return;
 			done = true;
 			Scene.frameTicks.Remove(Tick);
