@@ -20,7 +20,8 @@ public class ClubManager : MonoSingletonSelfGenerating<ClubManager>
 	private static readonly decimal[] rankRewards = { 100000m, 50000m, 25000m };
 	private const decimal topTenReward = 10000m;
 
-	public static ClubInfo userClubInfo;
+	/// <summary>The player's club; empty until the first sync.</summary>
+	public static ClubInfo userClubInfo = new ClubInfo();
 	public static ClubInfo visitedClubInfo;
 	/// <summary>True until the player collects the clubs welcome bonus.</summary>
 	public static bool UserIsClubsNoob;

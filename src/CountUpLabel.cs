@@ -19,7 +19,8 @@ public class CountUpLabel : MonoBehaviour
 		from = shown;
 		target = amount;
 		startTime = Time.time;
-		if (duration <= 0f)
+		// An amount already held is shown at once, so a new label set to 0 shows it too.
+		if (duration <= 0f || amount == shown)
 		{
 			Show(target);
 		}

@@ -32,11 +32,18 @@ public class ClubTests : SceneTest
 		base.Dispose();
 	}
 
+	/// <summary>The player's club as the game starts it, read before any test runs.</summary>
+	static ClubInfo startClub;
+
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void ReadStartClub() { startClub = ClubManager.userClubInfo; }
+
 	static void ResetStatics()
 	{
 		App.ApiRequester = new ApiRequester();
 		App.Player = new Player();
-		ClubManager.userClubInfo = ClubManager.visitedClubInfo = null;
+		ClubManager.userClubInfo = startClub;
+		ClubManager.visitedClubInfo = null;
 		ClubManager.UserIsClubsNoob = ClubManager.hasRolledOver = false;
 		NavigationTracker.Instance = new NavigationTracker();
 		SLCWrapper.loadedLevels.Clear();
@@ -119,10 +126,20 @@ public class ClubTests : SceneTest
 	}
 
 	[Fact]
-	public void APendingClubIdShowsThatClubWhichThePlayerJoins()
+	public void APlayerInNoClubIsPlacedInOneWithRoomAndOfferedTheWelcomeBonus()
 	{
-		MonoSingletonSelfGenerating<ClubManager>.Instance.sync(true, 0);
-		EngineHost.StepSeconds(0.5f);
+		red.members.RemoveAll(m => m.id == server.playerId);
+		server.userClubId = null;
+		server.welcomeCollected = false;
+		UIClub ui = Screen();
+		Assert.Null(Popup());
+		Assert.Equal(("Big Red", "red"), (ui.clubNameLabel.text, server.userClubId));
+		Assert.True(On(ui, "welcomeBonusPlate"));
+	}
+
+	[Fact]
+	public void APendingClubIdBeforeAnySyncShowsThatClubWhichThePlayerJoins()
+	{
 		UIClub.LoadExternalClub("green");
 		UIClub ui = Screen();
 		JoinClub join = F<JoinClub>(ui, "joinClub");

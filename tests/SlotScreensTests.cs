@@ -315,13 +315,16 @@ public class SlotScreensTests : SlotsTest
 	}
 
 	[Fact]
-	public void FreeSpinStatusBarSetsEverySpinsAndTotalWinLabel()
+	public void FreeSpinStatusBarSetsEverySpinsAndTotalWinLabelZeroToo()
 	{
 		FreeSpinStatusBar bar = Add<FreeSpinStatusBar>("status bar");
 		bar.spinsRemainingLabel = Add<UILabel>("spins", bar.gameObject);
 		bar.moreSpinsRemainingLabel = new[] { Add<UILabel>("big spins", bar.gameObject) };
 		bar.spinsTotalWonLabel = new[] { Add<CountUpLabel>("won", bar.gameObject), Add<CountUpLabel>("big won", bar.gameObject) };
 		bar.SetSpinsRemainingLabel(7);
+		foreach (CountUpLabel won in bar.spinsTotalWonLabel) won.GetComponent<UILabel>().text = "--";
+		bar.SetTotalWinLabel(0m);
+		Assert.Equal(new[] { "0", "0" }, bar.spinsTotalWonLabel.Select(l => l.GetComponent<UILabel>().text));
 		bar.SetTotalWinLabel(1200m);
 		EngineHost.StepSeconds(1.1f);
 		Assert.Equal(new[] { "7", "7", "1,200", "1,200" }, bar.GetComponentsInChildren<UILabel>().Select(l => l.text));

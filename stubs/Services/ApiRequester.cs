@@ -1,7 +1,7 @@
 // Stand-in for the game's API client (App.ApiRequester) and the club server it talks to. The server's
 // clubs (members, scores, wall posts), the player's club record and club challenges live in memory
 // here, and a request is answered from them `latency` seconds later on the game clock, as a network
-// answer arrives. The host makes the server unreachable (reachable = false: Reachable() says so and
+// answer arrives. A sync places a player who is in no club into a club that has room. The host makes the server unreachable (reachable = false: Reachable() says so and
 // answers fail) or silent (answers = false: no answer comes).
 using System;
 using System.Collections;
@@ -96,7 +96,14 @@ public class ApiRequester
 	{
 		ClubInfo club = Find(userClubId);
 		if (club == null)
-			return Failure("Not in a club");
+		{
+			// A player in no club is placed in a club that has room.
+			club = clubs.Find(c => c.members.Count < c.maxMembers);
+			if (club == null)
+				return Failure("Not in a club");
+			club.members.Add(new ClubMemberInfo { id = playerId, name = playerName });
+			userClubId = club.publicId;
+		}
 		club.score += points;
 		club.members.Find(m => m.id == playerId).score += points;
 		Hashtable response = Success("club", Copy(club));
