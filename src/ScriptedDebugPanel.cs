@@ -21,9 +21,12 @@ public class ScriptedDebugPanel : MonoBehaviour
 	/// <summary>The reel symbols, which the reel cheat buttons show.</summary>
 	public UIAtlas symbolsAtlas;
 
+	private Vector3 tweakPanelStart;
+
 	void Awake()
 	{
 		Instance = this;
+		tweakPanelStart = tweakPanel.transform.localPosition;
 		content.generate();
 		UIEventListener.Get(toggleButton.gameObject).onClick += OnToggleButton;
 		UpdateWhiteListedColor();
@@ -37,6 +40,12 @@ public class ScriptedDebugPanel : MonoBehaviour
 	public void ShowDebugTweakPanel(bool show)
 	{
 		NGUITools.SetActive(tweakPanel, show);
+	}
+
+	/// <summary>Puts the tweak panel back where it was when the panel woke (the content sends it on "Reset Player").</summary>
+	void ResetWindowPosition()
+	{
+		tweakPanel.transform.localPosition = tweakPanelStart;
 	}
 
 	/// <summary>Green while this device is tracked as whitelisted, white otherwise.</summary>

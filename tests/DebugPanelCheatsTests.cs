@@ -61,6 +61,9 @@ public class DebugPanelCheatsTests : DebugPanelTest
 			After("Player", () => Text("playerLevel") + " " + root.currentState, "-25%", " - ", " + ", "+25", "+100"));
 		Assert.Equal((165, 165, "165"), (PlayerPrefs.GetInt("player_level"), Economy.level, PlayerScore.Instance.levelLabel.text));
 		Assert.Equal((5, 5, 3), (heard.count, BonusPerk.refreshes, MapHandler.Instance.hackedLevelUps));
+		App.Player.level = 1;
+		Assert.Equal(new[] { "1", "1" }, After("Player", () => App.Player.level.ToString(), "-25%", " - "));
+		Assert.Equal(5, heard.count);
 	}
 
 	[Fact]
@@ -68,12 +71,15 @@ public class DebugPanelCheatsTests : DebugPanelTest
 	{
 		Build();
 
-		Assert.Equal(new[] { "2 100", "3 500", "2 100", "3 500", "1 0" }, After("Store", () => Text("playerVipLevel") + " " + App.Player.VipPonts, " + ", " + ", " - ", " + ", "RESET"));
+		Assert.Equal(new[] { "1 0", "2 100", "3 500", "2 100", "3 500", "1 0" }, After("Store", () => Text("playerVipLevel") + " " + App.Player.VipPonts, " - ", " + ", " + ", " - ", " + ", "RESET"));
 		Assert.Equal(0, PlayerPrefs.GetInt("player_vip_points", -1));
+		App.Player.VipPonts = 50000;
+		Press(" + ", "Store");
+		Assert.Equal(50000, App.Player.VipPonts);
 	}
 
 	[Fact]
-	public void ResetPlayerWipesTheSavedAndSocialDataThenCountsDownAndQuits()
+	public void ResetPlayerWipesTheSavedAndSocialDataPutsThePanelBackThenCountsDownAndQuits()
 	{
 		SocialManager.MemberId = "m7";
 		PlayerPrefs.SetInt("player_level", 54);
@@ -82,6 +88,7 @@ public class DebugPanelCheatsTests : DebugPanelTest
 		var gifts = SocialManager.NewPlayerGifts;
 		var label = (UILabel)EngineHost.GetField(content, "exitingAppLabel");
 
+		panel.tweakPanel.transform.localPosition = new Vector3(40f, -20f, 0f); // dragged away by QA
 		Press("Reset Player");
 		EngineHost.StepSeconds(0.5f);
 		var countdown = new List<string>();
@@ -90,7 +97,8 @@ public class DebugPanelCheatsTests : DebugPanelTest
 		Assert.False(PlayerPrefs.HasKey("player_level"));
 		Assert.Equal(("", 0), (SocialManager.MemberId, SocialManager.Instance.donationsReceived));
 		Assert.NotSame(gifts, SocialManager.NewPlayerGifts);
-		Assert.Contains("SendMessage ResetWindowPosition has no receiver!", EngineHost.Logged(LogType.Error));
+		Assert.Equal(Vector3.zero, panel.tweakPanel.transform.localPosition);
+		Assert.Empty(EngineHost.Logged(LogType.Error));
 		Assert.True(((GameObject)EngineHost.GetField(content, "exitingAppWindow")).activeSelf);
 		Assert.Equal(new[] { "3 False", "2 False", "1 False", "0 False", "0 True" }.Select(s => "Exiting App in " + s), countdown);
 	}
@@ -203,22 +211,5 @@ public class DebugPanelCheatsTests : DebugPanelTest
 		Press("Randomly Make Two 7s", "Reel Cheats");
 		Assert.InRange(engine.debugFixedResults.Count(r => r == "10"), 1, 2);
 		Assert.Equal(reels.Select(b => b.label.text), engine.debugFixedResults);
-	}
-
-	[Fact]
-	public void LevelAndVipCheatsStopAtTheirBounds()
-	{
-		App.Player.VipPonts = 50000;
-		Build();
-		var heard = Make("Heard").AddComponent<LevelUps>();
-		NotificationCenter.DefaultCenter.AddObserver(heard, "OnLevelUp");
-
-		Press("-25%", "Player");
-		Press(" - ", "Player");
-		Press(" + ", "Store");
-		Assert.Equal((1, 50000, 0, false), (App.Player.level, App.Player.VipPonts, heard.count, PlayerPrefs.HasKey("player_level")));
-		App.Player.VipPonts = 0;
-		Press(" - ", "Store");
-		Assert.Equal(0, App.Player.VipPonts);
 	}
 }

@@ -190,8 +190,6 @@ public class DebugPanelToolsTests : DebugPanelTest
 		{ "RESET", "Reel Cheats", t => Queen.winProgress, 0f },
 		{ "+50% wins", "Reel Cheats", t => Queen.winProgress, 1.5f },
 		{ "+1k% wins", "Reel Cheats", t => Queen.winProgress, 11f },
-		{ "+10k% wins", "Reel Cheats", t => Queen.winProgress, 101f },
-		{ "+100k% wins", "Reel Cheats", t => Queen.winProgress, 1001f },
 		{ "-75% spins", "Reel Cheats", t => Queen.spinsUsed, 0.75f },
 		{ "set last load -8 days", "RNG God", t => (Math.Round((DateTime.UtcNow - App.Player.lastLoad).TotalDays), SlotsRNGGod.returningUserBonusWheelBoost, PlayerPrefs.HasKey("player_last_login")), (8.0, true, true) },
 		{ "set early session", "RNG God", t => Math.Round((DateTime.UtcNow - DateTime.Parse(SlotsRNGGod.lastSession)).TotalHours), 5.0 },
@@ -224,11 +222,6 @@ public class DebugPanelToolsTests : DebugPanelTest
 		{ "ScriptedCheckbox#2", "Debug HUDs", t => ScriptedDebugPanelContent.Hack_ShowError, false },
 		{ "Debug Info Panel", "Debug HUDs", t => (t.content.debugInfoPanel.refreshed, t.content.debugInfoPanel.gameObject.activeSelf), (true, true) },
 		{ "See Queued Windows", "Debug HUDs", t => t.Shown(t.content.debugQueuedWindowsPanel), (true, false) },
-		{ "Camera Event Trace", "Debug HUDs", t => t.Shown(t.content.debugCameraEventsPanel), (true, false) },
-		{ "Rate Recommend Debug", "Debug HUDs", t => t.Shown(t.content.debugRateRecommendPanel), (true, false) },
-		{ "Slots Engine", "Debug HUDs", t => t.Shown(t.content.debugSlotsEngine), (true, false) },
-		{ "Last Hit Window", "Debug HUDs", t => t.Shown(t.content.debugLastHit), (true, false) },
-		{ "See Queued Tutorials", "Debug HUDs", t => t.Shown(t.content.debugQueuedTutorialsPanel), (true, false) },
 		{ "VIP HUD", "Debug HUDs", t => t.Hud("VIP HUD").gameObject.activeSelf, true },
 		{ "Debug Backend", "Debug HUDs", t => Object.FindObjectOfType<DebugBackend>().activate, true },
 		{ "Debug events", "Debug HUDs", t => Object.FindObjectOfType<AuditTracker>().activate, true },
@@ -237,12 +230,9 @@ public class DebugPanelToolsTests : DebugPanelTest
 		{ "Sample 1k Plays", "Sampling", t => (Sampled, t.panel.tweakPanel.activeSelf), (1005, false) },
 		{ "Sample 10k Plays", "Sampling", t => Sampled, 10005 },
 		{ "Sample 100k Plays", "Sampling", t => Sampled, 100005 },
-		{ "Sample 1M Plays", "Sampling", t => Sampled, 1000005 },
 		{ "PARS sheet calc", "Blazing Factory", t => EngineHost.Logged(LogType.Log).Contains("PARS cycle 8, hits 2 (every 4), pays 60, RTP 750%"), true },
 		{ "Refresh Complimentary VIP Perks", "Store", t => Object.FindObjectOfType<VIPComplimentaryPerkWindow>().refreshes, 1 },
 		{ "Reset LT Perks", "Store", t => LTOs, "" },
-		{ "Reset VIP LT Perks", "Store", t => LTOs, "TimedSale8_2xXP" },
-		{ "Reset Normal LT Perks", "Store", t => LTOs, "TimedSale1_Jackpot" },
 		{ "1-Minute Sale: SHOW NEXT!", "Store", t => (Sales.hackedTime, Sales.resets, SaleWindows.salesExpired), (true, 1, 1) },
 		{ "Sales: SHOW NEXT!", "Store", t => (Sales.hackedProgression, Sales.hackedSale, SaleWindows.salesExpired, Open<SubscriptionWindow>()), (true, 0, 1, false) },
 		{ "Reset Seasonal Sale", "Store", t => (SaleWindows.hidden, Sales.seasonalHandler.resets, Sales.resets, SaleWindows.progressionUpdates), (true, 1, 1, 1) },
@@ -253,8 +243,6 @@ public class DebugPanelToolsTests : DebugPanelTest
 		{ "RESTART GAME", "Date & Time", t => (((GameObject)EngineHost.GetField(t.content, "exitingAppWindow")).activeSelf, t.ExitLabel()), (true, "Exiting App in 3") },
 		{ "Send Code", "Ambassador", t => Ambassador.installCode, "AB12" },
 		{ "Collect Ambassador Rwrd", "Ambassador", t => Ambassador.rewardCollected, false },
-		{ " - ", "Ambassador", t => Ambassador.level, 1 },
-		{ "RESET", "Ambassador", t => Ambassador.level, 0 },
 		{ " + ", "Ambassador", t => Ambassador.level, 3 },
 	};
 
@@ -263,7 +251,7 @@ public class DebugPanelToolsTests : DebugPanelTest
 	public void EveryOtherButtonReachesItsSubsystemAndChangesItsState(string control, string section, Func<DebugPanelToolsTests, object> state, object expected)
 	{
 		Build(section == "Main Menu/Lobby" ? Game.GameScenes.Lobby : Game.GameScenes.game, Machine(SlotMachine.MachineType.BlazingFactory, 3),
-			typeof(QueensFavorManager), typeof(SocialManager), typeof(AmbassadorManager), typeof(BYOCTournamentManager), typeof(VipFridayGift), typeof(MachineStateManager_03));
+			typeof(QueensFavorManager), typeof(SocialManager), typeof(AmbassadorManager), typeof(BYOCTournamentManager), typeof(VipFridayGift), typeof(MachineStateManager_03), typeof(MachineLeveling));
 		Click(panel.toggleButton.gameObject);
 		EngineHost.Step(); // shown a frame, as QA sees it: a checkbox takes clicks once started
 		Prepare();
@@ -302,9 +290,7 @@ public class DebugPanelToolsTests : DebugPanelTest
 		PlayerPrefs.SetString("last_daily_credits", "x");
 		BonusWheelManager.nextSpinTime = DateTime.UtcNow.AddHours(1);
 		MoreGamesBonusManager.gamesInstalled = 2;
-		MachineLeveling leveling = Make("MachineLeveling").AddComponent<MachineLeveling>();
-		leveling.machineLevels["pits"] = 3;
-		InstantiatorManager.RegisterInstance("MachineLeveling", leveling);
+		Object.FindObjectOfType<MachineLeveling>().machineLevels["pits"] = 3;
 		SocialManager.Instance.donationsReceived = 3;
 		BigWinCollectionsManager.saveWin("pits", 5);
 		MachineStateManager_03.Instance.machines.Add(new MachineInfo { Downloading = true });

@@ -1,11 +1,16 @@
-// Stands in for the machines' own levels (each machine levels up with play). It registers with the
-// InstantiatorManager under "MachineLeveling" in the game; here a test registers it. It keeps the levels.
+// Stands in for the machines' own levels (each machine levels up with play). It registers itself with
+// the InstantiatorManager under "MachineLeveling" when it starts, and keeps the levels.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class MachineLeveling : MonoBehaviour
 {
 	public Dictionary<string, int> machineLevels = new Dictionary<string, int>();
+
+	void Start()
+	{
+		InstantiatorManager.RegisterInstance("MachineLeveling", this);
+	}
 
 	public void resetAllMachines()
 	{
