@@ -1,6 +1,7 @@
 // Replacement for NGUI 2.x written for this project: stands in for NGUI's UIDraggablePanel, a clipped
 // panel whose contents scroll by moving the panel's transform and shifting its clip range back by the
-// same amount. Nothing drags it here; ResetPosition scrolls it back to where it was when it woke, keeping the clip size.
+// same amount. Nothing drags it here; ResetPosition scrolls it back to where it was when it woke,
+// keeping the clip size.
 using System;
 using UnityEngine;
 

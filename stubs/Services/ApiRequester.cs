@@ -1,8 +1,9 @@
 // Stand-in for the game's API client (App.ApiRequester) and the club server it talks to. The server's
 // clubs (members, scores, wall posts), the player's club record and club challenges live in memory
 // here, and a request is answered from them `latency` seconds later on the game clock, as a network
-// answer arrives. A sync places a player who is in no club into a club that has room. The host makes the server unreachable (reachable = false: Reachable() says so and
-// answers fail) or silent (answers = false: no answer comes).
+// answer arrives. A sync places a player who is in no club into a club that has room. The host makes
+// the server unreachable (reachable = false: Reachable() says so and answers fail) or silent
+// (answers = false: no answer comes).
 using System;
 using System.Collections;
 using System.Collections.Generic;
