@@ -5,7 +5,8 @@ using UnityEngine;
 /// The game's side of in-app purchases: it makes the bridge to the store of the platform the game runs
 /// on, and the bridge marks it ready and reports each purchase's outcome to it. A paid store package is
 /// kept on the player (its price becomes the last purchase price and adds to the total spent) and grants
-/// its credits with the VIP bonus, before the game is told through PurchaseNotified.
+/// its credits with the VIP bonus; the paid no-ads offer marks the player as its buyer. The game is
+/// then told through PurchaseNotified.
 /// </summary>
 public class InAppPurchasesManager
 {
@@ -48,6 +49,11 @@ public class InAppPurchasesManager
 			{
 				PlayerScore.Instance.SetCredits(App.Player.credits);
 			}
+		}
+		if (success && purchase.Sku == App.Configuration.appConfig.Key("noAdsUpgrade"))
+		{
+			App.Player.no_ads = 2;
+			App.Player.SaveState();
 		}
 		if (PurchaseNotified != null)
 		{

@@ -3,14 +3,15 @@
 /// </summary>
 public class VipHandler
 {
-	/// <summary>Percent of a package's credits that the player's VIP level adds.</summary>
-	public int purchaseBonusPercent;
 	/// <summary>The VIP points each level needs: entry i is level i + 1's, so level 1 needs none.</summary>
 	public int[] requiredPoints = { 0, 100, 500, 1500, 5000, 15000, 50000 };
+	/// <summary>Percent of a package's credits that each level adds, entry i being level i + 1's: none at the first.</summary>
+	public int[] purchaseBonusPercents = { 0, 10, 20, 30, 50, 75, 100 };
 
+	/// <summary>What the player's VIP level adds to a package of that many credits.</summary>
 	public decimal GetAdditionalAmountByAmount(decimal amount)
 	{
-		return amount * purchaseBonusPercent / 100;
+		return amount * purchaseBonusPercents[GetVIPLevel(-1, 2) - 1] / 100;
 	}
 
 	// The VIP calls name the programme's version (the debug panel passes 2); this game has one table.

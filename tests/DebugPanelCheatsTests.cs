@@ -11,7 +11,6 @@ public class DebugPanelCheatsTests : DebugPanelTest
 	public override void Dispose()
 	{
 		MachineNewTemporaryUnlock.machineNameToTemporaryTestTime.Clear();
-		App.Configuration = new AppConfiguration();
 		base.Dispose();
 	}
 
@@ -159,7 +158,6 @@ public class DebugPanelCheatsTests : DebugPanelTest
 	{
 		var sales = (SaleType[])Enum.GetValues(typeof(SaleType));
 		SalesHandler.allowedSales.UnionWith(sales);
-		App.Configuration.appConfig.keys["noAdsUpgrade"] = "noads";
 		SpinWheelPurchaseHandler.specialPurchases.AddRange(Enumerable.Range(1, 4).Select(i => new Dictionary<string, object> { ["id"] = "wedge" + i }));
 		Build();
 
@@ -167,8 +165,21 @@ public class DebugPanelCheatsTests : DebugPanelTest
 			"2x House Prize", "2x Tourney Prize", "2x Club Challenge", "2x Club Points" }) Press(b, "Store");
 		Assert.Equal(sales, DefaultHandler<TimedSalesHandler>.Instance.GetAllActiveTimedSalesForCurrentMode());
 
-		Assert.Equal(new[] { "noads", "wedge4" }, After("Store", () => PlatformStore.PendingSku, "Remove Ads: PURCHASE!", "2nd Jackpot: PURCHASE!"));
-		Assert.Equal(0, App.Player.no_ads);
+		Press("2nd Jackpot: PURCHASE!", "Store");
+		Assert.Equal("wedge4", PlatformStore.PendingSku);
+	}
+
+	[Fact]
+	public void RemoveAdsBuysTheBuildsNoAdsOfferAndOnlyAPaidOneStopsAds()
+	{
+		Build();
+		Press("Remove Ads: PURCHASE!", "Store");
+		Assert.Equal("slots_noads", PlatformStore.PendingSku);
+		PlatformStore.Decline("canceled");
+		Assert.False(AdsWrapper.IsPurchaser() || PlayerPrefs.HasKey("player_no_ads"));
+		Press("Remove Ads: PURCHASE!", "Store");
+		PlatformStore.Pay();
+		Assert.True(AdsWrapper.IsPurchaser() && PlayerPrefs.GetInt("player_no_ads") > 1);
 	}
 
 	[Fact]

@@ -69,7 +69,7 @@ public class MultiplierWheelTests : SceneTest
 	public void OpeningBuildsTheWheelOnceAndOffersAPackageAtOrAboveTheLastPurchase()
 	{
 		App.Player.LastPurchasePrice = 50f;
-		DefaultHandler<VipHandler>.Instance.purchaseBonusPercent = 10;
+		App.Player.VipPonts = 100;
 		var w = Open();
 		EngineHost.StepSeconds(2f);
 		Assert.Equal(new[] { "1\nX", "1.5\nX", "10\nX" }, w.spinnableWheel.wedgeLabels.Where((l, i) => i < 2 || i == 6).Select(l => l.text));

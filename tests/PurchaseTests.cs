@@ -76,7 +76,7 @@ public class PurchaseTests : SceneTest
 	public void APurchaseWaitsAtThePlatformStoreUntilPaidThenGrantsThePackageWithItsVipBonus(RuntimePlatform platform, Type bridge)
 	{
 		EngineHost.SetPlatform(platform);
-		DefaultHandler<VipHandler>.Instance.purchaseBonusPercent = 20;
+		App.Player.VipPonts = 500;
 		var score = Make("score").AddComponent<PlayerScore>();
 		score.creditsLabel = Make("credits").AddComponent<UILabel>();
 		Assert.IsType(bridge, GamesManager.Bridge);
@@ -91,5 +91,9 @@ public class PurchaseTests : SceneTest
 		Assert.Equal("slots_credits2", Assert.Single(paid).Sku);
 		Assert.Equal((1066m, "1,066"), (App.Player.credits, score.creditsLabel.text));
 		Assert.Equal("slots_credits2: 66", App.Player.DebugTracedCreditGains.Last());
+		App.Player.VipPonts = 0;
+		PurchaseProxy.Purchase("slots_credits2");
+		PlatformStore.Pay();
+		Assert.Equal("slots_credits2: 55", App.Player.DebugTracedCreditGains.Last());
 	}
 }
