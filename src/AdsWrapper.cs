@@ -389,8 +389,8 @@ public class AdsWrapper
 		{
 			try
 			{
-				// Knobs are applied one at a time. An exception keeps the values already set and
-				// returns false without falling back to the defaults.
+				// Knobs are applied one at a time. An exception falls back to the defaults, so both
+				// network weights are set, and returns false.
 				prestitialEnabled = knobs.getBool("android_prestitial_enabled");
 				showPrestitialToPurchaser = knobs.getBool("android_show_prestitial_to_purchaser");
 				weightsForAdNetworks.Add("net1_weight", knobs.getJsonDictionary("android_network_weights").getInt("chartboost", 0));
@@ -404,6 +404,7 @@ public class AdsWrapper
 			catch (Exception ex)
 			{
 				D.LogClientError("AdsWrapper. Error reading knobs from server: " + ex.Message + " :: " + ex.StackTrace, "default", null);
+				ReadDefaultKnobsValues();
 				return false;
 			}
 		}

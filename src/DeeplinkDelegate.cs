@@ -124,6 +124,7 @@ public class DeeplinkDelegate : MonoBehaviour
 	{
 		SaleType saleType = (SaleType)DeeplinkComponent.Perk;
 		DefaultHandler<TimedSalesHandler>.Instance.GrantSale(saleType, DeeplinkComponent.PerkDuration);
+		DeeplinkComponent.Perk = -1;
 	}
 
 	private void OpenMonolithWindow()

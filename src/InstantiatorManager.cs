@@ -71,7 +71,8 @@ public class InstantiatorManager : PersistentGameObject
 				int tLen = compIdToCallbackHash[typeId].Count;
 				for(int i =0; i < tLen; i++)
 				{
-					compIdToCallbackHash[typeId][i].Invoke(comp);
+					if(compIdToCallbackHash[typeId][i] != null)
+						compIdToCallbackHash[typeId][i].Invoke(comp);
 				}
 				
 				if(deleteCallbacksAfterUse)
@@ -142,7 +143,7 @@ public class InstantiatorManager : PersistentGameObject
 		int i = 0; // look for path string
 		// Paths are tried in order and the first one that yields an asset wins.
 		string[] paths = this.GetLoadPaths(typeId);
-		loadAttemptsStrings = string.Empty;
+		string loadAttemptsStrings = string.Empty;
 		
 		while(true) // find path that works if any
 		{
@@ -188,7 +189,7 @@ public class InstantiatorManager : PersistentGameObject
 			}
 			else
 			{
-				this.loadAttemptsStrings += "InstantiatorManager: Could not find resource at path: " + paths[i] + "\n";
+				loadAttemptsStrings += "InstantiatorManager: Could not find resource at path: " + paths[i] + "\n";
 			}
 			
 			i++;
@@ -244,7 +245,8 @@ public class InstantiatorManager : PersistentGameObject
 				int tLen = compIdToCallbackHash[typeId].Count;
 				for(int i =0; i < tLen; i++)
 				{
-					compIdToCallbackHash[typeId][i].Invoke(compScratch);
+					if(compIdToCallbackHash[typeId][i] != null)
+						compIdToCallbackHash[typeId][i].Invoke(compScratch);
 				}
 
 				if(deleteCallbacksAfterUse)
@@ -277,7 +279,8 @@ public class InstantiatorManager : PersistentGameObject
 	private string[] GetLoadPaths(string typeId)
 	{
 		// Example: typeId "X" and gamePathName "g" give "game/g/X", "game/g/X_g", "X", "X_g",
-		// "Prefabs/X", "Prefabs/Xg".
+		// "Prefabs/X", "Prefabs/Xg". A new array each call, since several loads run at once.
+		string[] paths = new string[6];
 		paths[0] = "game/" + App.Configuration.appConfig.gamePathName + "/" + typeId;
 		paths[1] = "game/" + App.Configuration.appConfig.gamePathName + "/" + typeId + "_" + App.Configuration.appConfig.gamePathName;
 		paths[2] = typeId;

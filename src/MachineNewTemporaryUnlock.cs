@@ -85,7 +85,7 @@ public class MachineNewTemporaryUnlock : MachineDisplay
 
 		foreach(KeyValuePair<string, DateTime> d in machineNameToTemporaryTestTime)
 		{
-			str += d.Key + "," + d.Value.ToString(FMT) + ",";
+			str += d.Key + "," + d.Value.ToString(FMT, CultureInfo.InvariantCulture) + ",";
 		}
 		PlayerPrefs.SetString(PREFS_machineNameToTemporaryTestTime_Key, str);
 		PlayerPrefs.Save();

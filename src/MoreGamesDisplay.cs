@@ -40,6 +40,11 @@ public class MoreGamesDisplay : MonoBehaviour
 			MoreGamesBonusManager.refreshRatio += OnInstalledAppsResponded;
 		}
 
+	void	OnDestroy()
+		{
+			MoreGamesBonusManager.refreshRatio -= OnInstalledAppsResponded;
+		}
+
 	void	OnEnable()
 		{
 			OnInstalledAppsResponded();

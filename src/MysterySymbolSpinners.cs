@@ -29,9 +29,6 @@ public class MysterySymbolSpinners : MonoBehaviour
 	
 	public void Awake()
 	{
-		// Subscribes in Awake but unsubscribes in OnDisable, so an object that is disabled and
-		// then re-enabled no longer receives startSpinning.
-		startSpinning += onStartSpinning;
 		msMachine = SlotsEngine.Instance.machine as MysteryStacksSlotMachine;
 		foreach (ParticleSystem ps in poofParticles)
 		{
@@ -48,6 +45,12 @@ public class MysterySymbolSpinners : MonoBehaviour
 			mystery.enabled = false;
 		}
 		
+	}
+	
+	// Subscribed while enabled, so a disabled object misses startSpinning until it is enabled again.
+	public void OnEnable()
+	{
+		startSpinning += onStartSpinning;
 	}
 	
 	public void OnDisable()

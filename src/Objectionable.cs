@@ -28,8 +28,8 @@ public class Objectionable
 
 	static void initialize()
 	{
-		// The text asset holds one entry per line.
-		objectionables = ( Resources.Load( "data/objectionables", typeof( TextAsset ) ) as TextAsset ).text.Split('\n');
+		// The text asset holds one entry per line; empty lines and line ends are dropped.
+		objectionables = ( Resources.Load( "data/objectionables", typeof( TextAsset ) ) as TextAsset ).text.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 		initialized = true;
 	}
 }

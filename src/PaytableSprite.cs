@@ -149,9 +149,9 @@ public class PaytableSprite : MonoBehaviour
             {
                 for (int i = 0; i < reelSymbols.Length; i++)
                 {
-                    // Child sprites take the combo entries in order, and any extra children repeat
-                    // the first entry.
-                    if (i < symbols.Length - 1)
+                    // Child sprites take the combo entries in order; an "ANY" entry and any extra
+                    // children show the first entry.
+                    if (i < symbols.Length && symbols[i] != "ANY")
                     {
                         reelSymbols[i].SetSprite(symbols[i]);
                     }

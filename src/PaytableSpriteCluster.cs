@@ -39,7 +39,7 @@ public class PaytableSpriteCluster : PaytableSprite
             {
                 for (int i = 0; i < reelSymbols.Length; i++)
                 {
-                    if (i < symbols.Length - 1)
+                    if (i < symbols.Length && symbols[i] != "ANY")
                     {
                         reelSymbols[i].SetSprite(symbols[i]);
                     }

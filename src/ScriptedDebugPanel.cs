@@ -12,7 +12,7 @@ public class ScriptedDebugPanel : MonoBehaviour
 	public static bool showPauseButton;
 	public static ScriptedDebugPanel Instance;
 
-	/// <summary>On a child (or on this object, after this component), so it wakes after this: its Awake fills labels that generate() makes.</summary>
+	/// <summary>On this object or a child; its Start fills labels that generate() makes here in Awake.</summary>
 	public ScriptedDebugPanelContent content;
 	/// <summary>Holds the generated sections (the content's `contents`), not the content itself, whose coroutines and HUD updates run while the tweak panel is hidden.</summary>
 	public GameObject tweakPanel;

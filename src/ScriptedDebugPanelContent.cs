@@ -176,8 +176,11 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 		// The observer is removed in OnDestroy so the notification center does not call into a
 		// destroyed component.
 		NotificationCenter.DefaultCenter.AddObserver(this, "UpdatePlayerStats");
-		UpdatePlayerStats();
 		GetRememberedSettings();
+	}
+	private void Start() {
+		// In Start, as the labels exist only once the panel's Awake has run generate().
+		UpdatePlayerStats();
 	}
 	private void GetRememberedSettings() {
 		// Reapplies visibility choices stored as statics on ScriptedDebugPanel, so they carry over

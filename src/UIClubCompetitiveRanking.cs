@@ -105,8 +105,10 @@ public class UIClubCompetitiveRanking : MonoBehaviour
             UpdatePlates(clubManager.leaderboardPrev);
         }
 
-        // The player's own plate is built separately. Today's rank comes from userClubInfo, and
-        // yesterday's from clubPrevLeaderboardRank.
+        // The player's own plate is built separately, and only from a known club. Today's rank
+        // comes from userClubInfo, and yesterday's from clubPrevLeaderboardRank.
+        if (ClubManager.userClubInfo == null)
+            return;
         decimal yourClubScore = currentLeaderboard ? ClubManager.userClubInfo.score : ClubManager.userClubInfo.prevScore;
         int yourClubRank = currentLeaderboard ? ClubManager.userClubInfo.rank : clubManager.clubPrevLeaderboardRank;
         decimal yourClubGold = clubManager.getClubRankReward(yourClubRank);

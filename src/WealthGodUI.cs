@@ -120,5 +120,6 @@ public class WealthGodUI : MonoBehaviour
 	{
 		lights.ForceStopAllAnimations();
 		lights.SetAllLights(false);
+		backgroundLightEffect.SetActive(false);
 	}
 }

@@ -63,10 +63,11 @@ public class AdsTests : SceneTest
 		Knobs("{\"android_prestitial_enabled\":true,\"android_network_weights\":{},\"android_games_to_show\":3,\"android_playerLevel_displayAd\":5,\"android_minutes_displayAd\":2,\"android_playerLevel_video\":7}");
 		Assert.True(AdsWrapper.prestitialEnabled);
 		Assert.Equal((3, 5, 12, 2, 7), (AdsWrapper.GamesToShowInterstitials, AdsWrapper.playerLevel_displayAd, AdsWrapper.playerLevel_gotw, AdsWrapper.minutes_displayAd, AdsWrapper.playerLevel_video));
-		Knobs("{\"android_games_to_show\":\"many\",\"android_playerLevel_displayAd\":6}");
-		Assert.False(AdsWrapper.prestitialEnabled);
-		Assert.Equal((3, 5), (AdsWrapper.GamesToShowInterstitials, AdsWrapper.playerLevel_displayAd));
+		// A knob that fails to read, before the network weights, falls back to the defaults.
+		Knobs("{\"android_prestitial_enabled\":\"yes\",\"android_playerLevel_displayAd\":6}");
+		Assert.Equal((40, 14), (AdsWrapper.GamesToShowInterstitials, AdsWrapper.playerLevel_displayAd));
 		Assert.Equal(2, EngineHost.Logged(LogType.Error).Count);
+		Assert.True(AdsWrapper.ShowInterstitial());
 		PlayerPrefs.DeleteKey("ad_display");
 		AdsWrapper.Init();
 		Assert.Equal((40, 14, 10, 12), (AdsWrapper.GamesToShowInterstitials, AdsWrapper.playerLevel_displayAd, AdsWrapper.minutes_displayAd, AdsWrapper.playerLevel_video));

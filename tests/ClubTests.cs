@@ -305,6 +305,19 @@ public class ClubTests : SceneTest
 	}
 
 	[Fact]
+	public void TheRankingListsTheClubsWhileThePlayersClubIsUnknown()
+	{
+		UIClub ui = Screen();
+		ClubManager.userClubInfo = null;
+		Click(F<GameObject[]>(ui, "clubRankButtons")[0]);
+		EngineHost.StepSeconds(0.5f);
+		UIClubCompetitiveRanking ranking = Obj(ui, "clubsRanking").GetComponent<UIClubCompetitiveRanking>();
+		Assert.Equal(new[] { "Blue Moon", "Big Red", "Green" }, Texts(ranking, p => p.nameLabel.text));
+		Assert.Equal("Yesterday's Results", F<UILabel>(ranking, "ButtonLabel").text);
+		Assert.True(F<GameObject>(ranking, "childTween").activeSelf);
+	}
+
+	[Fact]
 	public void TheRankingBuildsNoPlatesOutsideTheClubsSceneAndAFailedAnswerShowsThePopup()
 	{
 		UIClub ui = Screen();

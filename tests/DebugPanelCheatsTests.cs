@@ -69,6 +69,7 @@ public class DebugPanelCheatsTests : DebugPanelTest
 	public void VipCheatsStepTheLevelThroughItsPointsAndResetClearsAndSavesThem()
 	{
 		Build();
+		EngineHost.Step();
 
 		Assert.Equal(new[] { "1 0", "2 100", "3 500", "2 100", "3 500", "1 0" }, After("Store", () => Text("playerVipLevel") + " " + App.Player.VipPonts, " - ", " + ", " + ", " - ", " + ", "RESET"));
 		Assert.Equal(0, PlayerPrefs.GetInt("player_vip_points", -1));

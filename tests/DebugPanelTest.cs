@@ -86,8 +86,10 @@ public abstract class DebugPanelTest : SceneTest
 	/// <summary>The panel prefab: each inspector object of the content is a hidden child named after its field; the HUDs' parent shows.</summary>
 	static void BuildPanel(GameObject root)
 	{
+		// The content wakes first, before the panel's Awake has generated its labels.
+		var content = root.AddComponent<ScriptedDebugPanelContent>();
 		var p = root.AddComponent<ScriptedDebugPanel>();
-		p.content = root.AddComponent<ScriptedDebugPanelContent>();
+		p.content = content;
 		root.AddComponent<DateTimeCheat>();
 		p.toggleButton = Make("Toggle", root).AddComponent<NiceButton>();
 		p.toggleButton.background = Make("Background", p.toggleButton.gameObject).AddComponent<UISprite>();

@@ -75,6 +75,7 @@ public class DeeplinkTests : SceneTest
 		DeeplinkDelegate.SimulateStart();
 		EngineHost.StepSeconds(2f);
 		Assert.Equal(new[] { SaleType.TimedSale8_2xXP }, DefaultHandler<TimedSalesHandler>.Instance.GetAllActiveTimedSalesForCurrentMode());
+		Assert.Equal(-1, DeeplinkComponent.Perk);
 		Assert.NotNull(Object.FindObjectOfType<LimitedTimePerksWindow>());
 		Assert.Equal(("me", ProfileTab.WallPost), (UIPlayerProfileHandler.Instance.profilePlayerId, UIPlayerProfileHandler.Instance.profileTab));
 		Assert.Null(DeeplinkComponent.ProfileAction);

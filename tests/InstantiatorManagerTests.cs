@@ -62,6 +62,17 @@ public class InstantiatorManagerTests : SceneTest
 	}
 
 	[Fact]
+	public void ANullCallbackOfAPendingLoadIsSkippedWhenTheIdIsRegisteredOrCreated()
+	{
+		InstantiatorManager.GetInstanceOfTypeFromResources(TestClassD.id, true, null, false);
+		InstantiatorManager.GetInstanceOfTypeFromResources(TestClassA.id, true, null, false);
+		TestClassD d = Make("D").AddComponent<TestClassD>();
+		EngineHost.Step();
+		Assert.Same(d, InstantiatorManager.GetInstanceOfType(TestClassD.id, false, null));
+		Assert.IsType<TestClassA>(InstantiatorManager.GetInstanceOfType(TestClassA.id, true, null));
+	}
+
+	[Fact]
 	public void DuplicateRegistrationIsDestroyed()
 	{
 		TestClassA a = Make("A").AddComponent<TestClassA>();
@@ -80,11 +91,15 @@ public class InstantiatorManagerTests : SceneTest
 	{
 		InstantiatorManager manager = Load(() => Make("Instantiator").AddComponent<InstantiatorManager>());
 		EngineHost.RegisterResource("Prefabs/TestClassC", EngineHost.Prefab("C", go => go.AddComponent<TestClassC>()));
-		Component loaded = null;
+		EngineHost.RegisterResource("TestClassA", EngineHost.Prefab("A", go => go.AddComponent<TestClassA>()));
+		Component loaded = null, loadedA = null;
 
+		// Both loads start in the same frame, each trying its own paths.
 		Assert.Null(InstantiatorManager.GetInstanceOfTypeFromResources(TestClassC.id, true, c => loaded = c, true));
+		InstantiatorManager.GetInstanceOfTypeFromResources(TestClassA.id, true, c => loadedA = c, false);
 		EngineHost.Step(7);
 		Assert.Equal("C(Clone)(InstantiatorManager Loaded)", loaded.name);
+		Assert.IsType<TestClassA>(loadedA);
 		Assert.Same(manager.transform, loaded.transform.parent);
 
 		InstantiatorManager.GetInstanceOfTypeFromResources("Missing", true, null, false);

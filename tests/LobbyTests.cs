@@ -81,6 +81,9 @@ public class LobbyTests : LobbyTest
 		Assert.Equal("2/5", counter.gameCount.text);
 		MoreGamesBonusManager.OnInstalledAppsResponse(3, 5);
 		Assert.Equal("3/5", counter.gameCount.text);
+		Object.DestroyImmediate(counter.gameObject);
+		MoreGamesBonusManager.OnInstalledAppsResponse(4, 5);
+		Assert.Equal("3/5", counter.gameCount.text);
 	}
 
 	[Fact]

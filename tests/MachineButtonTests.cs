@@ -252,11 +252,13 @@ public class MachineButtonTests : LobbyTest
 		DateTimeCheat clock = Make("Debug").AddComponent<DateTimeCheat>();
 		Heard heard = Heard.Listen("OnDataReady");
 		manager.machines[0].freePreview = true;
+		// A device whose calendar is not the Gregorian one saves the start for the invariant read back.
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
 		manager.OnCheckMachineButtonStates();
 
 		Assert.Equal(State.freePreview, root.currentState);
 		Assert.Equal("[FFFFFF]NEW![-] UNLOCKED FOR", unlock.newUnlockedForLabel.text);
-		Assert.StartsWith("Vampire,", PlayerPrefs.GetString(MachineNewTemporaryUnlock.PREFS_machineNameToTemporaryTestTime_Key));
+		Assert.StartsWith("Vampire," + DateTime.UtcNow.Year + "-", PlayerPrefs.GetString(MachineNewTemporaryUnlock.PREFS_machineNameToTemporaryTestTime_Key));
 		EngineHost.Step(10);
 		Assert.Matches("^1 : 23 : 59 : 5[0-9]$", unlock.unlockedTime.text);
 

@@ -50,7 +50,7 @@ public class PaytableTests : SlotsTest
 	{
 		SlotMachine machine = Machine<SlotMachine>(SlotMachine.MachineType.MeltyReels);
 		machine.lineSymbols = new List<string> { "cherry", "seven", "crown" };
-		machine.paytableOrder = new[] { "cherry", "bar:seven:ANY", "highest", "jp", "ghost" };
+		machine.paytableOrder = new[] { "cherry", "bar:seven:ANY", "highest", "jp", "ghost", "bar:seven:crown" };
 		machine.payoutData["cherry"] = new[] { 0, 5, 20 };
 		machine.payoutData["seven"] = new[] { 0, 0, 50 };
 		machine.payoutData["crown"] = new[] { 1, 0, 0, 100 };
@@ -60,7 +60,7 @@ public class PaytableTests : SlotsTest
 		List<Transform> rows = Rows(page, "video");
 
 		Assert.Empty(Rows(page, "classic"));
-		Assert.Equal(new[] { "00_symbol_cherry", "01_symbol_bar:seven:ANY", "02_symbol_highest", "03_symbol_jp", "04_symbol_ghost" }, rows.Select(r => r.name));
+		Assert.Equal(new[] { "00_symbol_cherry", "01_symbol_bar:seven:ANY", "02_symbol_highest", "03_symbol_jp", "04_symbol_ghost", "05_symbol_bar:seven:crown" }, rows.Select(r => r.name));
 		Assert.Equal("3\n2", Text(rows[0], "count"));
 		Assert.Equal("[fffc00]40[-]\n[fffc00]10[-]", Text(rows[0], "prize"));
 		Assert.False(rows[0].Find("any").GetComponent<UILabel>().enabled);
@@ -71,6 +71,7 @@ public class PaytableTests : SlotsTest
 		Assert.Equal("4\n3\n2", Text(rows[3], "count"));
 		Assert.Equal("Jackpot\n[2BE915]500[-]\n[2BE915]100[-]", Text(rows[3], "prize"));
 		Assert.Equal("", Text(rows[4], "count") + Text(rows[4], "prize"));
+		Assert.Equal(new[] { "bar", "seven", "crown" }, rows[5].GetComponentsInChildren<UISprite>().Where(s => s.name[0] == 's').Select(s => s.spriteName));
 	}
 
 	[Fact]

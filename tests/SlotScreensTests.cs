@@ -247,6 +247,8 @@ public class SlotScreensTests : SlotsTest
 		});
 		Assert.False(Active(spinners, "spinner0") || Active(spinners, "poof") || spinners.mysteryTexture[0].enabled);
 
+		spinners.gameObject.SetActive(false);
+		spinners.gameObject.SetActive(true);
 		bool finished = false;
 		MysterySymbolSpinners.startSpinning(() => finished = true);
 		EngineHost.StepSeconds(0.3f);

@@ -108,5 +108,10 @@ public class UiHelpersTests : SceneTest
 	{
 		Assert.True(Objectionable.Valid("Lucky Spinner"));
 		Assert.False(Objectionable.Valid("StuPIDity"));
+		// A list with CRLF line ends and a last line end.
+		typeof(Objectionable).GetField("initialized", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+		EngineHost.RegisterResource("data/objectionables", new TextAsset("crap\r\njerk\r\n"));
+		Assert.True(Objectionable.Valid("Lucky Spinner"));
+		Assert.False(Objectionable.Valid("Jerk"));
 	}
 }
