@@ -22,6 +22,7 @@ public class MachineSprite : MachineDisplay
 	[SerializeField] private bool isTitle = false;
 	private Color LOCKED_TINT = new Color(0.5f, 0.5f, 0.5f); 
 	[SerializeField] private bool disableIfEmpty = true;
+	private bool titleDepthRaised = false;
 	
 	public override void onUpdate(MachineStateManager_03.MachineButtonState state)
 	{
@@ -61,9 +62,12 @@ public class MachineSprite : MachineDisplay
 			if(currAtlas.GetSprite(unlockedGame + "_title") != null)
 			{
 				machineSprite.spriteName = unlockedGame + "_title";
-				// Raised on every onUpdate that finds a title sprite, so repeated full updates
-				// keep raising the depth.
-				machineSprite.depth += 1;
+				// Raised once, on the first onUpdate that finds a title sprite.
+				if(!titleDepthRaised)
+				{
+					machineSprite.depth += 1;
+					titleDepthRaised = true;
+				}
 			}
 			else
 			{

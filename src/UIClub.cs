@@ -134,8 +134,9 @@ public class UIClub : MonoSingleton<UIClub>
         // so the next enable shows the player's club again.
         if (!string.IsNullOrEmpty(loadClubId))
         {
-            ShowClub(loadClubId);
+            string clubId = loadClubId;
             loadClubId = null;
+            ShowClub(clubId);
             return;
         }
         if (!CheckReachability())
@@ -166,8 +167,12 @@ public class UIClub : MonoSingleton<UIClub>
         // id goes through a server request.
         if (publicId != ClubManager.userClubInfo.publicId)
         {
+            // Offline, the id stays pending so the popup's retry shows this club again.
             if (!CheckReachability())
+            {
+                loadClubId = publicId;
                 return;
+            }
             isVisitingClub = true;
             clubManager.GetClubInformation(publicId);
             NGUITools.SetActive(spinnyLoadyScreen, true);
