@@ -530,10 +530,10 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 		button = logsTable.GenerateButton("Purchases", this.button_pink);
 		UIEventListener.Get(button.gameObject).onClick += OnClickPurchaseBridgeInfoPanel;
 
-		ScriptedTable extraBonussTable = collapsible.GenerateTable(1, UITable.Direction.Down, 20, 20, false, true, false);
-		button = extraBonussTable.GenerateButton("Non-Buyer Score -10", Color.red);
+		ScriptedTable nonBuyerScoreTable = collapsible.GenerateTable(1, UITable.Direction.Down, 20, 20, false, true, false);
+		button = nonBuyerScoreTable.GenerateButton("Non-Buyer Score -10", Color.red);
 		UIEventListener.Get(button.gameObject).onClick += OnClickNonBuyerScoreMinusTen;
-		button = extraBonussTable.GenerateButton("Non-Buyer Score +10", Color.blue);
+		button = nonBuyerScoreTable.GenerateButton("Non-Buyer Score +10", Color.blue);
 		UIEventListener.Get(button.gameObject).onClick += OnClickNonBuyerScorePlusTen;
 
 
@@ -1400,7 +1400,7 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 		// so the section keeps its place in the layout. This requires the contents table to have
 		// at least one child after both the clear and the rebuild. Only dLogSection is refilled;
 		// any other section passed in is left empty.
-		Vector3 infoHolderTransform = section.CollapsableSection.contentsTable.transform.GetChild(0).localPosition;
+		Vector3 firstChildLocalPosition = section.CollapsableSection.contentsTable.transform.GetChild(0).localPosition;
 		
 		section.CollapsableSection.ClearContent();
 		
@@ -1408,30 +1408,30 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 			doControlsForDLogSection();
 		}
 		
-		section.CollapsableSection.contentsTable.transform.transform.GetChild(0).localPosition = infoHolderTransform;
+		section.CollapsableSection.contentsTable.transform.GetChild(0).localPosition = firstChildLocalPosition;
 		section.CollapsableSection.contentsTable.repositionNow = true;
 	}
 	
 	private void doControlsForDLogSection() {
-		ScriptedTable ambTable = dLogSection.GenerateTable(1, UITable.Direction.Down, 20, 20, false, true, false);
+		ScriptedTable dLogTable = dLogSection.GenerateTable(1, UITable.Direction.Down, 20, 20, false, true, false);
 		
 		// When no value is held, the field starts with placeholder text.
 		dLogTextFieldValue = dLogTextFieldValue == string.Empty ? "Write your filter here" : dLogTextFieldValue;
 		
-		dLogTextField = ambTable.GenerateTextField(dLogTextFieldValue);
+		dLogTextField = dLogTable.GenerateTextField(dLogTextFieldValue);
 		
-		NiceButton button = ambTable.GenerateButton("Add Filter", button_lightYellow);
+		NiceButton button = dLogTable.GenerateButton("Add Filter", button_lightYellow);
 		UIEventListener.Get(button.gameObject).onClick += this.AddDLogFilter;
 
-		button = ambTable.GenerateButton("Remove Filter", button_lightYellow);
+		button = dLogTable.GenerateButton("Remove Filter", button_lightYellow);
 		UIEventListener.Get(button.gameObject).onClick += this.RemoveDLogFilter;
 
-		ambTable.GenerateSpace(10, 10);
+		dLogTable.GenerateSpace(10, 10);
 
-		ambTable.GenerateLabel("D.Log Existing Filters:", 275);
+		dLogTable.GenerateLabel("D.Log Existing Filters:", 275);
 		// The length is read once, before labels are generated.
 		for (int i = 0, iMAX = D.typeList.Length; i < iMAX; i++) {
-			ambTable.GenerateLabel(D.typeList[i], 275);
+			dLogTable.GenerateLabel(D.typeList[i], 275);
 		}
 	}
 
@@ -1610,7 +1610,7 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 	}
 	
 	private void OnSetInitCreditsButtonClicked(GameObject sender) {
-		PlayerScore.Instance.SetCredits((decimal)Economy.initialCredits);
+		PlayerScore.Instance.SetCredits(Economy.initialCredits);
 		App.Player.SaveState();
 		NotificationCenter.DefaultCenter.PostNotification(this, "UpdatePlayerStats");
 	}
@@ -1705,10 +1705,10 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 		Dictionary<string,object> vipMap = new Dictionary<string,object>();
 		vipMap.Add("notification_type", "1");
 		// The two notifications are scheduled 1 and 2 seconds from now on the real clock.
-		pririto.plugins.LocalNotificationsPlugin.PostNotification(pririto.plugins.NotificationType.BONUS_CREDITS, DateTime.UtcNow.AddSeconds((double)1), null, vipMap);
+		pririto.plugins.LocalNotificationsPlugin.PostNotification(pririto.plugins.NotificationType.BONUS_CREDITS, DateTime.UtcNow.AddSeconds(1), null, vipMap);
 		Dictionary<string,object> vipMap2 = new Dictionary<string,object>();
 		vipMap2.Add("notification_type", "4");
-		pririto.plugins.LocalNotificationsPlugin.PostNotification(pririto.plugins.NotificationType.VIP_FRIDAY, DateTime.UtcNow.AddSeconds((double)2), null, Localization.Localize("NM2_DAILY_4"), vipMap2);
+		pririto.plugins.LocalNotificationsPlugin.PostNotification(pririto.plugins.NotificationType.VIP_FRIDAY, DateTime.UtcNow.AddSeconds(2), null, Localization.Localize("NM2_DAILY_4"), vipMap2);
 		ScheduleNotificationManager.ScheduleHackedNotifications();
 		ScheduleNotificationManager.ScheduleHackedMachinNotifications();
 	}
@@ -2078,7 +2078,7 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 	}
 
 	private void OnShowClubReport(GameObject go) {
-		ConnectionlessPopupManager.EnableWindow<UIClubsDailyReport>(128, true);
+		ConnectionlessPopupManager.EnableWindow<UIClubsDailyReport>(ConnectionlessPopupManager.WindowIDs.ClubDailyReport, true);
 	}
 
 	private void BonusWheelManagerSTFU(GameObject sender) {
@@ -2255,12 +2255,12 @@ public class ScriptedDebugPanelContent : ScriptedUI {
 		AndroidJavaClass activityHelperClass = new AndroidJavaClass("com.pririto.helpers.ActivityHelper");
 		AndroidJavaObject activityHelperInstance = activityHelperClass.CallStatic<AndroidJavaObject>("instance", new object[0]);
 		
-		githubInfoStr = (string)activityHelperInstance.Call<string>("getGitHubLog", new object[0]);
+		githubInfoStr = activityHelperInstance.Call<string>("getGitHubLog", new object[0]);
 		
 		if (debugInfoPanel) {
 			trackersInfoDynamicHUD.Clear();
 			// Line breaks are doubled so each log entry stands apart in the HUD.
-			trackersInfoDynamicHUD.AddInfo("Github Log", "\n\n" + githubInfoStr.Replace("\n",(string)"\n\n"), true);
+			trackersInfoDynamicHUD.AddInfo("Github Log", "\n\n" + githubInfoStr.Replace("\n","\n\n"), true);
 			NGUITools.SetActive(trackersInfoDynamicHUD.gameObject, true);
 		}
 	}
