@@ -28,7 +28,7 @@ public static class ConnectionlessPopupManager
 			Debug.LogError("No window prefab " + typeof(T).Name);
 			return null;
 		}
-		return ((GameObject)Object.Instantiate(prefab)).GetComponent<T>();
+		return Object.Instantiate(prefab).GetComponent<T>();
 	}
 
 	/// <summary>The window of type T, open or not: the open one, else one made from its prefab and left closed.</summary>

@@ -153,7 +153,6 @@ public class DeeplinkDelegate : MonoBehaviour
 
 	private static string GetStoreURL()
 	{
-		string key = "android_url";
-		return App.Storage.getKnobs().getUpdatePromptConfiguration().getString(key, string.Empty);
+		return App.Storage.getKnobs().getUpdatePromptConfiguration().getString("android_url", string.Empty);
 	}
 }

@@ -42,7 +42,7 @@ public class TestClassD : MonoBehaviour
 	{
 		Debug.Log(" Hi ! I am Test Class D Registering" );
 		// Registering fires any callbacks queued for this id before Start ran.
-		InstantiatorManager.RegisterInstance(id, this as Component);
+		InstantiatorManager.RegisterInstance(id, this);
 	}
 }
 

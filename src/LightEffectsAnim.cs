@@ -99,15 +99,13 @@ public class LightEffectsAnim : BaseLightEffects
 	
 	private void playTravelingWormLightClockwise ()
 	{
-		AnimationState anim;
 		// Both directions share one clip. Only the sign of speed flips it, so speed must be set
 		// before each play.
 		foreach (AnimationState state in GetComponent<Animation>())
 		{
 			if (state.name == "travelingWorm")
 			{
-				anim = state;
-				anim.speed = 1;
+				state.speed = 1;
 				break;
 			}
 		}
@@ -117,13 +115,11 @@ public class LightEffectsAnim : BaseLightEffects
 	
 	private void playTravelingWormLightCounterClockwise ()
 	{
-		AnimationState anim;
 		foreach (AnimationState state in GetComponent<Animation>())
 		{
 			if (state.name == "travelingWorm")
 			{
-				anim = state;
-				anim.speed = -1;
+				state.speed = -1;
 				break;
 			}
 		}
@@ -133,13 +129,11 @@ public class LightEffectsAnim : BaseLightEffects
 
 	private void playTravelingEveryFiveLightClockwise ()
 	{
-		AnimationState anim;
 		foreach(AnimationState state in GetComponent<Animation>())
 		{
 			if (state.name == "travelingEveryFive")
 			{
-				anim = state;
-				anim.speed = 1;
+				state.speed = 1;
 				break;
 			}
 			
@@ -150,13 +144,11 @@ public class LightEffectsAnim : BaseLightEffects
 	
 	private void playTravelingEveryFiveLightCounterClockwise ()
 	{
-		AnimationState anim;
 		foreach (AnimationState state in GetComponent<Animation>())
 		{
 			if (state.name == "travelingEveryFive")
 			{
-				anim = state;
-				anim.speed = -1;
+				state.speed = -1;
 				break;
 			}
 		}

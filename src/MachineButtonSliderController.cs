@@ -105,8 +105,7 @@ public class MachineButtonSliderController : MonoSingleton<MachineButtonSliderCo
 		// with activeHeight 768 gives width 1024.
 		if(pixelSizeAdjustment != 1f && pixelHeight > 1f)
 		{
-			float final = mroot.activeHeight / pixelHeight;
-			pixelWidth *= final;
+			pixelWidth *= mroot.activeHeight / pixelHeight;
 		}
 		
 		// Only the clip width follows the screen; height and centre are left as they are.

@@ -54,7 +54,7 @@ public class MachineSprite : MachineDisplay
 		NGUITools.SetActive(machineSprite.gameObject, true);
 
 		// This value is never used below.
-		string unlockedGameName = ((GlobalGameNames.GameNames)SlotsApp.game).ToString();
+		string unlockedGameName = SlotsApp.game.ToString();
 		UIAtlas currAtlas = machineSprite.atlas; 
 
 		if(isTitle)    

@@ -63,8 +63,7 @@ public class OnLocalizeChangeTextCase : MonoBehaviour
     /// </summary>
     private string ToTitleCase(string stringToConvert)
     {
-        string str = (stringToConvert.Length > 0) ? stringToConvert[0].ToString() : string.Empty;
-        return (stringToConvert.Length <= 0) ? stringToConvert : (str.ToUpper() + stringToConvert.Substring(1));
+        return (stringToConvert.Length <= 0) ? stringToConvert : (stringToConvert[0].ToString().ToUpper() + stringToConvert.Substring(1));
     }
 
     public enum CaseTypes

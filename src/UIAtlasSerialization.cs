@@ -6,11 +6,7 @@ using MiniJSON;
 
 public class UIAtlasSerialization {
 	public static string GetSerializedSpriteData( UIAtlas atlas ) {
-		var json = string.Empty;
-
-		json = Json.Serialize(GetSerializedSpriteList( atlas.spriteList ));
-
-		return json;
+		return Json.Serialize(GetSerializedSpriteList( atlas.spriteList ));
 	}
 
 

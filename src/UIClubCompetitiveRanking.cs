@@ -153,8 +153,7 @@ public class UIClubCompetitiveRanking : MonoBehaviour
         
         for (int i = rankPlates.Count; i < CountList; ++i)
         {
-            GameObject gobj = (GameObject)NGUITools.AddChild(LeaderBoardGrid.gameObject, ClubRankPlatePrefab);
-            UIClubRankPlate rankPlater = gobj.GetComponent<UIClubRankPlate>();
+            UIClubRankPlate rankPlater = NGUITools.AddChild(LeaderBoardGrid.gameObject, ClubRankPlatePrefab).GetComponent<UIClubRankPlate>();
             // Zero-padded so alphabetical order matches index order: "009" sorts before "010".
             rankPlater.name = i.ToString("000") + "_ClubRankPlate";
             rankPlates.Add(rankPlater);

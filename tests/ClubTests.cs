@@ -65,7 +65,7 @@ public class ClubTests : SceneTest
 			for (int i = 0; i < a.Length; i++)
 			{
 				GameObject go = Make(f.Name + i, c.gameObject);
-				a.SetValue(t == typeof(GameObject) ? go : (object)Fill(go.AddComponent(t)), i);
+				a.SetValue(t == typeof(GameObject) ? go : Fill(go.AddComponent(t)), i);
 			}
 			f.SetValue(c, f.FieldType.IsArray ? a : a.GetValue(0));
 		}

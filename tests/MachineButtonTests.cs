@@ -34,7 +34,7 @@ public abstract class LobbyTest : SceneTest
 		{
 			if (f.IsNotSerialized || f.GetValue(c) != null || !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)) continue;
 			GameObject child = Make(f.Name, go, false);
-			f.SetValue(c, f.FieldType == typeof(GameObject) ? child : f.FieldType == typeof(Transform) ? child.transform : (object)child.AddComponent(f.FieldType));
+			f.SetValue(c, f.FieldType == typeof(GameObject) ? child : f.FieldType == typeof(Transform) ? child.transform : child.AddComponent(f.FieldType));
 		}
 		return c;
 	}
