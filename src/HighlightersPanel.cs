@@ -46,8 +46,8 @@ public class HighlightersPanel : MonoBehaviour
         NGUITools.SetLayer(gameObject, GameControlUI.Instance.gameObject.layer);
         // Midpoint of the two corner markers, e.g. top-left (0,10) and bottom-right (20,0) give
         // (10,5).
-        Vector3 vector = ((topLeft[0].transform.position - bottomRight[0].transform.position) * 0.5f + bottomRight[0].transform.position);
+        Vector3 midpoint = ((topLeft[0].transform.position - bottomRight[0].transform.position) * 0.5f + bottomRight[0].transform.position);
         // Depth is fixed at 1.4 instead of being taken from the markers.
-        transform.position = new Vector3(vector.x, vector.y, 1.4f);
+        transform.position = new Vector3(midpoint.x, midpoint.y, 1.4f);
     }
 }

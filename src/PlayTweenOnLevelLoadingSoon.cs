@@ -36,11 +36,11 @@ public class PlayTweenOnLevelLoadingSoon : MonoBehaviour
 
 	void PlayTweens()
 	{
-		foreach (UITweener twenner in tweeners)
+		foreach (UITweener tweener in tweeners)
 		{
 			// Enabling first lets a tweener that was switched off still run.
-			twenner.enabled = true;
-			twenner.Play(true);
+			tweener.enabled = true;
+			tweener.Play(true);
 		}
 	}
 }

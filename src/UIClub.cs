@@ -563,14 +563,14 @@ public class UIClub : MonoSingleton<UIClub>
     /// </summary>
     string CustomFormatClubName(string clubName)
     {
-        int key = clubName.IndexOf(" ");
+        int spaceIndex = clubName.IndexOf(" ");
 
-        if (key < 0)
+        if (spaceIndex < 0)
         {
             return clubName;
         }
 
-        return clubName.Substring(0, key) + "\n" + clubName.Substring(key + 1);
+        return clubName.Substring(0, spaceIndex) + "\n" + clubName.Substring(spaceIndex + 1);
     }
 
     /// <summary>
