@@ -294,8 +294,7 @@ public class MachineDisplayRoot_03 : MonoBehaviour
 			}			
 		}               
 
-		// Listeners run even on early return paths never; they receive the requested state,
-		// whether or not a download is in progress.
+		// Listeners receive the requested state, whether or not a download is in progress.
 		for (int i = 0, mls = updateListeners.Length; i < mls; i++)
 		{
 			if(updateListeners[i] != null)

@@ -20,8 +20,7 @@ public class RandomSet
 	}
 
 	/// <summary>
-	/// A value drawn by weight, or 0 when nothing can be drawn. The argument is the game's; what it
-	/// switched is not seen in the code (its one caller passes false), so it changes nothing here.
+	/// A value drawn by weight, or 0 when nothing can be drawn. The argument changes nothing here.
 	/// </summary>
 	public int roll(bool flag = true)
 	{
